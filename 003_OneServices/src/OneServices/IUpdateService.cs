@@ -1,0 +1,27 @@
+namespace ObdeTro.Monitor.Update.OneServices {
+    using System.ServiceModel;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.ServiceContractAttribute(ConfigurationName="OneServices.IUpdateService")]
+    public interface IUpdateService {
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUpdateService/GetCount", ReplyAction="http://tempuri.org/IUpdateService/GetCountResponse")]
+        string GetCount();
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUpdateService/GetCount", ReplyAction="http://tempuri.org/IUpdateService/GetCountResponse")]
+        System.Threading.Tasks.Task<string> GetCountAsync();
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUpdateService/GetAllUpdateInfo", ReplyAction="http://tempuri.org/IUpdateService/GetAllUpdateInfoResponse")]
+        UpdateInfo[] GetAllUpdateInfo();
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUpdateService/GetAllUpdateInfo", ReplyAction="http://tempuri.org/IUpdateService/GetAllUpdateInfoResponse")]
+        System.Threading.Tasks.Task<UpdateInfo[]> GetAllUpdateInfoAsync();
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUpdateService/GetAllUpdateInfoParam", ReplyAction="http://tempuri.org/IUpdateService/GetAllUpdateInfoParamResponse")]
+        UpdateInfo[] GetAllUpdateInfoParam(UpdateInfo uInfo);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUpdateService/GetAllUpdateInfoParam", ReplyAction="http://tempuri.org/IUpdateService/GetAllUpdateInfoParamResponse")]
+        System.Threading.Tasks.Task<UpdateInfo[]> GetAllUpdateInfoParamAsync(UpdateInfo uInfo);
+    }
+}
