@@ -2,10 +2,10 @@ using ObdeTro.Core.Caller.Base;
 using ObdeTro.Core.Entity;
 using ObdeTro.Core.PerfInterface;
 using ObdeTro.Core.Security;
-using ObdeTro.Core.ServiceModel;
 using RestSharp;
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 
 namespace ObdeTro.Core.Caller
 {
@@ -17,6 +17,8 @@ namespace ObdeTro.Core.Caller
     /// </summary>
     public partial class ManagementServiceCaller : BaseServiceCaller, IDisposable
     {
+
+        private static string uriEndpoint = ConfigurationManager.AppSettings["ManagementService"];
 
         private bool disposedValue = false; // Para detectar chamadas redundantes
 

@@ -1,5 +1,8 @@
 namespace ObdeTro.Monitor.Update.OneServices {
     using System.ServiceModel;
+    using System.Collections.Generic;
+    using ObdeTro.Core.Entity;
+    using ObdeTro.Core.Entity.Utils;
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
@@ -13,7 +16,7 @@ namespace ObdeTro.Monitor.Update.OneServices {
         System.Threading.Tasks.Task<string> GetCountAsync();
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUpdateService/GetAllUpdateInfo", ReplyAction="http://tempuri.org/IUpdateService/GetAllUpdateInfoResponse")]
-        UpdateInfo[] GetAllUpdateInfo();
+        List<UpdateInfo> GetAllUpdateInfo();
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUpdateService/GetAllUpdateInfo", ReplyAction="http://tempuri.org/IUpdateService/GetAllUpdateInfoResponse")]
         System.Threading.Tasks.Task<UpdateInfo[]> GetAllUpdateInfoAsync();
@@ -23,5 +26,8 @@ namespace ObdeTro.Monitor.Update.OneServices {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUpdateService/GetAllUpdateInfoParam", ReplyAction="http://tempuri.org/IUpdateService/GetAllUpdateInfoParamResponse")]
         System.Threading.Tasks.Task<UpdateInfo[]> GetAllUpdateInfoParamAsync(UpdateInfo uInfo);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUpdateService/UpdateList", ReplyAction="http://tempuri.org/IUpdateService/UpdateListResponse")]
+        ReturnObject<ClientVersionConfigEntity> UpdateList();
     }
 }

@@ -1,6 +1,5 @@
 using ObdeTro.Core.Caller.Base;
 using ObdeTro.Core.Entity;
-using ObdeTro.Core.Entity.ObdeTro.Core.Entity;
 using RestSharp;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using ObdeTro.Core.Caller.Base;
 using ObdeTro.Core.Entity;
-using ObdeTro.Core.Entity.Classes;
 using ObdeTro.Core.PerfInterface;
 using RestSharp;
 using System;

@@ -1,8 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
-using ObdeTro.Core.Classes;
-using ObdeTro.Core.DAO;
 using ObdeTro.Core.Entity.Base;
 
 namespace ObdeTro.Core.Entity.VirtualDomain

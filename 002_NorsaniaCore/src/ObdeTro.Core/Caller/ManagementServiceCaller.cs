@@ -5,7 +5,6 @@ using RestSharp;
 using ObdeTro.Core.Caller.Base;
 using ObdeTro.Core.Entity;
 using ObdeTro.Core.PerfInterface;
-using MILELIO.Common.Entity;
 
 namespace ObdeTro.Core.Caller
 {

@@ -6,9 +6,6 @@ using RestSharp;
 
 using ObdeTro.Core.Caller.Base;
 using ObdeTro.Core.Entity;
-using ObdeTro.Core.Model;
-using ObdeTro.Core.Business;
-using ObdeTro.Core.Caller.Interfaces;
 
 namespace ObdeTro.Core.Caller
 {

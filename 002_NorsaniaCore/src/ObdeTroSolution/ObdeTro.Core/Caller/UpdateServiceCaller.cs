@@ -4,6 +4,7 @@ using ObdeTro.Core.Caller.Base;
 using ObdeTro.Core.Entity.Utils;
 using ObdeTro.Core.PerfInterface;
 using ObdeTro.Core.Entity;
+using ObdeTro.Monitor.Update.OneServices;
 using Newtonsoft.Json;
 
 namespace ObdeTro.Core.Caller

@@ -53,7 +53,7 @@ namespace ObdeTro.Core.Entity
                     case 7: return CoreResource.lblComunicacao;
                     case 8: return CoreResource.lblEntretenimento;
                     case 9: return CoreResource.lblNavegadorInternet;
-                    default: return CoreResource.lblSemanal;
+                    default: return CoreResource.lblDesconhecido;
                 }
             }
         }

@@ -93,7 +93,7 @@ namespace ObdeTro.Core.Entity.Base
       {
         this.login = value.ToUpper();
         this.encryptLogin = this.Crypt.ContentEncrypt(this.login);
-        this.encryptLoginCore = Cryptography.ContentEncryptCore(value);
+        this.encryptLoginCore = Cryptography.ContentEncryptCore(this.login);
 
       }
     }

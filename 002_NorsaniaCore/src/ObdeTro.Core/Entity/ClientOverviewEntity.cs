@@ -1,0 +1,17 @@
+using System;
+using System.Runtime.Serialization;
+using ObdeTro.Core.Entity.Base;
+
+namespace ObdeTro.Core.Entity
+{
+    [Serializable]
+    [DataContract]
+    public class ClientOverviewEntity : BaseEntity
+    {
+        [Serializable]
+        [DataContract]
+        public class EmployeeActiveHour
+        {
+        }
+    }
+}
