@@ -16,9 +16,9 @@ namespace ObdeTro.Core.Entity
     {
         public enum MonitorType
         {
+            DataNotsend = 0,
             ControlAplication = 1,
-            ControlDepartment = 2,
-            DataNotsend = 3
+            ControlDepartment = 2
         }
 
         [DataMember(EmitDefaultValue = false)]

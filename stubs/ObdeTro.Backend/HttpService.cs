@@ -1,0 +1,105 @@
+// Stand-in for the product's back end, which is not part of this project: the REST API (api/{controller}/{action})
+// and the ML prediction service ({model}/predict), each on an HttpListener of its own, over the one store.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace ObdeTro.Backend
+{
+    public class HttpService : IDisposable
+    {
+        private readonly Backend backend;
+        private readonly bool ml;
+        private readonly HttpListener listener = new HttpListener();
+
+        public HttpService(Backend backend, int port, bool ml)
+        {
+            this.backend = backend;
+            this.ml = ml;
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            new Thread(Listen) { IsBackground = true }.Start();
+        }
+
+        private void Listen()
+        {
+            while (listener.IsListening)
+            {
+                HttpListenerContext context;
+                try
+                {
+                    context = listener.GetContext();
+                }
+                catch (Exception)
+                {
+                    return;
+                }
+                ThreadPool.QueueUserWorkItem(_ => Serve(context));
+            }
+        }
+
+        private void Serve(HttpListenerContext context)
+        {
+            string[] path = context.Request.Url.AbsolutePath.Trim('/').Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
+            string body = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
+            JToken request = body.Trim().Length > 0 ? JToken.Parse(body) : Query(context.Request);
+            int status = 200;
+            JToken reply;
+            try
+            {
+                if (ml)
+                {
+                    // {model}/predict: the stored example of the model that matches the request.
+                    string model = path.Length > 0 ? path[0] : "";
+                    List<JToken> found = backend.Execute("ML " + context.Request.Url.AbsolutePath, model, "predict", request);
+                    if (found.Count == 0)
+                        throw new KeyNotFoundException("no data of model '" + model + "' for this input");
+                    reply = found[0];
+                }
+                else
+                {
+                    if (path.Length < 2 || !path[0].Equals("api", StringComparison.OrdinalIgnoreCase))
+                        throw new KeyNotFoundException("no route " + context.Request.Url.AbsolutePath);
+                    string controller = (path.Length == 2 ? path[1] : path[path.Length - 2]).ToLowerInvariant();
+                    string action = path.Length == 2 ? "" : path[path.Length - 1];
+                    // A noun before the verb names a part of the controller: report/TranslateInsert → reporttranslate.
+                    Match noun = Regex.Match(action, "^(?!Massive)([A-Za-z]+?)(Get|Insert|Update|Delete|Create|Execute)");
+                    string collection = !noun.Success ? controller : noun.Groups[1].Value.ToLowerInvariant().StartsWith(controller) ? noun.Groups[1].Value.ToLowerInvariant() : controller + noun.Groups[1].Value.ToLowerInvariant();
+                    List<JToken> items = backend.Execute("REST " + context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath, collection, action, request);
+                    reply = new JObject { ["List"] = new JArray(items), ["MessageList"] = new JArray() };
+                }
+            }
+            catch (KeyNotFoundException e)
+            {
+                status = 404;
+                reply = new JObject { ["List"] = new JArray(), ["MessageList"] = new JArray(new JObject { ["MessageText"] = e.Message }) };
+            }
+
+            byte[] bytes = Encoding.UTF8.GetBytes(reply.ToString(Formatting.None));
+            context.Response.StatusCode = status;
+            context.Response.ContentType = "application/json";
+            context.Response.ContentLength64 = bytes.Length;
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            context.Response.Close();
+        }
+
+        private static JToken Query(HttpListenerRequest request)
+        {
+            if (request.QueryString.Count == 0)
+                return null;
+            return new JObject(request.QueryString.AllKeys.Select(k => new JProperty(k, request.QueryString[k])));
+        }
+
+        public void Dispose()
+        {
+            listener.Close();
+        }
+    }
+}
