@@ -69,9 +69,12 @@ namespace ObdeTro.Backend
                         throw new KeyNotFoundException("no route " + context.Request.Url.AbsolutePath);
                     string controller = (path.Length == 2 ? path[1] : path[path.Length - 2]).ToLowerInvariant();
                     string action = path.Length == 2 ? "" : path[path.Length - 1];
-                    // A noun before the verb names a part of the controller: report/TranslateInsert → reporttranslate.
-                    Match noun = Regex.Match(action, "^(?!Massive)([A-Za-z]+?)(Get|Insert|Update|Delete|Create|Execute)");
-                    string collection = !noun.Success ? controller : noun.Groups[1].Value.ToLowerInvariant().StartsWith(controller) ? noun.Groups[1].Value.ToLowerInvariant() : controller + noun.Groups[1].Value.ToLowerInvariant();
+                    // A noun of the action names a part of the controller: report/TranslateInsert → reporttranslate,
+                    // journey/InsertJourneyEntries → journeyentries, ClientVersionConfig/ClientVersionConfigGetById → clientversionconfig.
+                    Match after = Regex.Match(action, "^(Get|Insert|Update|Delete|Create|Execute)[A-Za-z]*?(" + controller + "[A-Za-z]*)$", RegexOptions.IgnoreCase);
+                    Match before = Regex.Match(action, "^(?!Massive)([A-Za-z]+?)(Get|Insert|Update|Delete|Create|Execute)");
+                    string noun = after.Success ? after.Groups[2].Value.ToLowerInvariant() : before.Success ? before.Groups[1].Value.ToLowerInvariant() : "";
+                    string collection = noun.StartsWith(controller) ? noun : controller + noun;
                     List<JToken> items = backend.Execute("REST " + context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath, collection, action, request);
                     reply = new JObject { ["List"] = new JArray(items), ["MessageList"] = new JArray() };
                 }

@@ -19,6 +19,18 @@ namespace ObdeTro.Backend
             return (name.EndsWith("Entity") ? name.Substring(0, name.Length - 6) : name).ToLowerInvariant();
         }
 
+        /// <summary>
+        /// Key of a collection: {Collection}ID, or ID when the entity of that name (in Evope.Core) has only that one.
+        /// </summary>
+        public static string KeyOf(string collection)
+        {
+            string key = collection + "ID";
+            bool onlyID = typeof(ObdeTro.Core.Entity.ReturnObject<>).Assembly.GetTypes()
+                .Where(t => CollectionOf(t) == collection).Select(t => t.GetProperties().Select(p => p.Name).ToList())
+                .Any(names => names.Contains("ID") && !names.Any(n => n.Equals(key, StringComparison.OrdinalIgnoreCase)));
+            return onlyID ? "ID" : key;
+        }
+
         public void Add(string collection, JObject item)
         {
             lock (sync)
@@ -53,7 +65,7 @@ namespace ObdeTro.Backend
                 }
 
                 List<JObject> requests = request is JArray ? request.OfType<JObject>().ToList() : new List<JObject> { (JObject)request };
-                string key = collection + "ID";
+                string key = KeyOf(collection);
                 if (Has(action, "Insert") || Has(action, "Create") || Has(action, "Execute"))
                 {
                     List<JToken> added = requests.Select(r => (JToken)Insert(collection, key, (JObject)r.DeepClone())).ToList();
@@ -66,7 +78,7 @@ namespace ObdeTro.Backend
                     foreach (JObject r in requests)
                     {
                         JToken id = Property(r, key);
-                        JObject stored = IsDefault(id) ? null : Items(collection).FirstOrDefault(i => JToken.DeepEquals(Property(i, key), id));
+                        JObject stored = IsDefault(id) ? null : Items(collection).FirstOrDefault(i => Same(Property(i, key), id));
                         if (stored == null)
                             throw new KeyNotFoundException(IsDefault(id) ? "the request carries no " + key : "no " + collection + " with " + key + "=" + id);
 
@@ -109,7 +121,7 @@ namespace ObdeTro.Backend
             }
             else
             {
-                items.RemoveAll(i => JToken.DeepEquals(Property(i, key), id));
+                items.RemoveAll(i => Same(Property(i, key), id));
             }
             items.Add(item);
             return item;
@@ -127,7 +139,7 @@ namespace ObdeTro.Backend
 
             return items.Where(item => examples.Any(example => example.Properties()
                 .Where(p => p.Value is JValue && !IsDefault(p.Value) && known.Contains(p.Name))
-                .All(p => JToken.DeepEquals(Property(item, p.Name), p.Value)))).ToList();
+                .All(p => Same(Property(item, p.Name), p.Value)))).ToList();
         }
 
         /// <summary>Each non-default value of the request replaces the stored one; nested objects are merged alike.</summary>
@@ -147,6 +159,13 @@ namespace ObdeTro.Backend
             }
         }
 
+        /// <summary>Equal values; numbers by value (7 = 7.0).</summary>
+        private static bool Same(JToken a, JToken b)
+        {
+            bool numbers = a != null && b != null && (a.Type == JTokenType.Integer || a.Type == JTokenType.Float) && (b.Type == JTokenType.Integer || b.Type == JTokenType.Float);
+            return numbers ? (decimal)a == (decimal)b : JToken.DeepEquals(a, b);
+        }
+
         private static JToken Property(JObject item, string name)
         {
             JProperty p = item.Property(name, StringComparison.OrdinalIgnoreCase);
@@ -155,7 +174,7 @@ namespace ObdeTro.Backend
 
         private static bool IsDefault(JToken value)
         {
-            if (value == null || value.Type == JTokenType.Null)
+            if (value == null || value.Type == JTokenType.Null || (value is JArray && !value.HasValues))
                 return true;
             if (!(value is JValue))
                 return false;
