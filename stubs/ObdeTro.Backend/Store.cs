@@ -69,7 +69,7 @@ namespace ObdeTro.Backend
                 if (Has(action, "Insert") || Has(action, "Create") || Has(action, "Execute"))
                 {
                     List<JToken> added = requests.Select(r => (JToken)Insert(collection, key, (JObject)r.DeepClone())).ToList();
-                    note = "added " + string.Join(", ", added.Select(a => key + "=" + a[key]));
+                    note = "added " + string.Join(", ", added.Select(a => key + "=" + Property((JObject)a, key)));
                     return added;
                 }
                 if (Has(action, "Update") || Has(action, "Delete"))
@@ -88,7 +88,7 @@ namespace ObdeTro.Backend
                             Merge(stored, r);
                         done.Add(stored);
                     }
-                    note = (Has(action, "Delete") ? "deleted " : "updated ") + string.Join(", ", done.Select(a => key + "=" + a[key]));
+                    note = (Has(action, "Delete") ? "deleted " : "updated ") + string.Join(", ", done.Select(a => key + "=" + Property((JObject)a, key)));
                     return done;
                 }
 

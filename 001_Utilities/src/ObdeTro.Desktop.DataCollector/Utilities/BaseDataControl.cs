@@ -10,7 +10,6 @@ using ObdeTro.Core.Entity;
 using ObdeTro.Core.Log;
 using ObdeTro.Core.Utils;
 using ObdeTro.Monitor;
-using ObdeTro.Monitor.Monitoring;
 
 namespace ObdeTro.Monitor.Utilities
 {
@@ -39,7 +38,7 @@ namespace ObdeTro.Monitor.Utilities
             {
                 if (cCoreVersion == null)
                 {
-                    cCoreVersion = Assembly.LoadFrom(DiretoryController.GetAssemblyDirectory() + @"\Evope.Core.dll").GetName().Version;
+                    cCoreVersion = Assembly.LoadFrom(Path.Combine(DiretoryController.GetAssemblyDirectory(), "Evope.Core.dll")).GetName().Version;
                 }
                 return cCoreVersion;
             }
@@ -51,7 +50,7 @@ namespace ObdeTro.Monitor.Utilities
             {
                 if (cMonitorVersion == null)
                 {
-                    cMonitorVersion = Assembly.LoadFrom(DiretoryController.GetAssemblyDirectory() + @"\Evope.Collector.exe").GetName().Version;
+                    cMonitorVersion = Assembly.LoadFrom(Path.Combine(DiretoryController.GetAssemblyDirectory(), "Evope.Collector.exe")).GetName().Version;
                 }
                 return cMonitorVersion;
             }
@@ -124,7 +123,7 @@ namespace ObdeTro.Monitor.Utilities
                     if (lastSync == DateTime.MinValue)
                         return 1;
 
-                    var fls = new FileInfo("EvpLstSnc.pt");
+                    var fls = new FileInfo(filePath + ".pt");
                     if (fls.Exists && fls.LastWriteTime > lastSync.AddMinutes(-5))
                         return 1;
 
