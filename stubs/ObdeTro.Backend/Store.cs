@@ -22,14 +22,17 @@ namespace ObdeTro.Backend
         /// <summary>
         /// Key of a collection: {Collection}ID, or ID when the entity of that name (in Evope.Core) has only that one.
         /// </summary>
-        public static string KeyOf(string collection)
+        private static string KeyOf(string collection)
         {
             string key = collection + "ID";
-            bool onlyID = typeof(ObdeTro.Core.Entity.ReturnObject<>).Assembly.GetTypes()
-                .Where(t => CollectionOf(t) == collection).Select(t => t.GetProperties().Select(p => p.Name).ToList())
+            bool onlyID = entityProperties[collection]
                 .Any(names => names.Contains("ID") && !names.Any(n => n.Equals(key, StringComparison.OrdinalIgnoreCase)));
             return onlyID ? "ID" : key;
         }
+
+        /// <summary>The property names of Evope.Core's types, by collection.</summary>
+        private static readonly ILookup<string, List<string>> entityProperties = typeof(ObdeTro.Core.Entity.ReturnObject<>).Assembly.GetTypes()
+            .ToLookup(CollectionOf, t => t.GetProperties().Select(p => p.Name).ToList());
 
         public void Add(string collection, JObject item)
         {
@@ -52,27 +55,16 @@ namespace ObdeTro.Backend
         {
             lock (sync)
             {
-                List<JObject> found = request == null ? All(collection) : Match(collection, request);
-                if (Has(action, "Count"))
-                {
-                    note = "counted " + found.Count;
-                    return new List<JToken> { new JValue(found.Count) };
-                }
-                if (request == null)
-                {
-                    note = "listed " + found.Count;
-                    return found.Cast<JToken>().ToList();
-                }
-
-                List<JObject> requests = request is JArray ? request.OfType<JObject>().ToList() : new List<JObject> { (JObject)request };
-                string key = KeyOf(collection);
-                if (Has(action, "Insert") || Has(action, "Create") || Has(action, "Execute"))
+                bool count = Has(action, "Count");
+                List<JObject> requests = request is JArray ? request.OfType<JObject>().ToList() : new List<JObject> { request as JObject };
+                string key = request == null || count ? null : KeyOf(collection);
+                if (key != null && (Has(action, "Insert") || Has(action, "Create") || Has(action, "Execute")))
                 {
                     List<JToken> added = requests.Select(r => (JToken)Insert(collection, key, (JObject)r.DeepClone())).ToList();
                     note = "added " + string.Join(", ", added.Select(a => key + "=" + Property((JObject)a, key)));
                     return added;
                 }
-                if (Has(action, "Update") || Has(action, "Delete"))
+                if (key != null && (Has(action, "Update") || Has(action, "Delete")))
                 {
                     List<JToken> done = new List<JToken>();
                     foreach (JObject r in requests)
@@ -92,8 +84,9 @@ namespace ObdeTro.Backend
                     return done;
                 }
 
-                note = "matched " + found.Count;
-                return found.Cast<JToken>().ToList();
+                List<JObject> found = request == null ? All(collection) : Match(collection, request);
+                note = (count ? "counted " : request == null ? "listed " : "matched ") + found.Count;
+                return count ? new List<JToken> { new JValue(found.Count) } : found.Cast<JToken>().ToList();
             }
         }
 
