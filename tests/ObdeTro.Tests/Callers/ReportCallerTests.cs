@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using ObdeTro.Core.Caller;
 using ObdeTro.Core.Entity;
@@ -22,9 +23,10 @@ namespace ObdeTro.Tests.Callers
                 fixture.Backend.Seed(collection, row);
         }
 
+        /// <summary>Only the client and the dates: SearchDatePart left unset, as a new user leaves it.</summary>
         private static ReportFilterEntity Filter(int clientId)
         {
-            return new ReportFilterEntity { ClientID = clientId, SearchDatePart = ReportFilterEntity.ReportFilterDatePart.Month };
+            return new ReportFilterEntity { ClientID = clientId, DateIni = new DateTime(2026, 11, 1), DateEnd = new DateTime(2026, 11, 30) };
         }
 
         [Fact]

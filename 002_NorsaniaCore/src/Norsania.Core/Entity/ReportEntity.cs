@@ -223,6 +223,7 @@ namespace ObdeTro.Core.Entity
 
             public enum eType
             {
+                Default = 0,
                 Start = 1,
                 End = 2,
                 Middle = 3,
@@ -452,6 +453,7 @@ namespace ObdeTro.Core.Entity
 
         public enum eType
         {
+            Default = 0,
             Mapa = 1,
             Rateio = 2,
         }

@@ -18,6 +18,7 @@ namespace ObdeTro.Core.Entity
 
         public enum ReportFilterDatePart
         {
+            Default = 0,
             Month = 1,
             Week = 2
         }
