@@ -66,7 +66,7 @@ namespace ObdeTro.Backend
                 Console.WriteLine(operation + " -> " + (collection ?? "*") + ": " + note);
                 return result;
             }
-            catch (KeyNotFoundException e)
+            catch (Exception e) when (e is KeyNotFoundException || e is ArgumentException)
             {
                 Console.WriteLine(operation + " -> " + (collection ?? "*") + ": " + e.Message);
                 throw;

@@ -1,5 +1,6 @@
 // Stand-in for the product's back end, which is not part of this project: the REST API (api/{controller}/{action})
-// and the ML prediction service ({model}/predict), each on an HttpListener of its own, over the one store.
+// and the ML prediction service ({model}/predict, site recommendations at its root), each on an HttpListener of its own,
+// over the one store.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -49,15 +50,16 @@ namespace ObdeTro.Backend
         {
             string[] path = context.Request.Url.AbsolutePath.Trim('/').Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
             string body = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
-            JToken request = body.Trim().Length > 0 ? JToken.Parse(body) : Query(context.Request);
             int status = 200;
             JToken reply;
             try
             {
+                JToken request = body.Trim().Length > 0 ? JToken.Parse(body) : Query(context.Request);
                 if (ml)
                 {
-                    // {model}/predict: the stored example of the model that matches the request.
-                    string model = path.Length > 0 ? path[0] : "";
+                    // {model}/predict: the stored example of the model that matches the request;
+                    // the root (?url=...): the stored site configuration of that Url.
+                    string model = path.Length > 0 ? path[0] : "clientsiteconfig";
                     List<JToken> found = backend.Execute("ML " + context.Request.Url.AbsolutePath, model, "predict", request);
                     if (found.Count == 0)
                         throw new KeyNotFoundException("no data of model '" + model + "' for this input");
@@ -79,9 +81,11 @@ namespace ObdeTro.Backend
                     reply = new JObject { ["List"] = new JArray(items), ["MessageList"] = new JArray() };
                 }
             }
-            catch (KeyNotFoundException e)
+            catch (Exception e) when (e is KeyNotFoundException || e is ArgumentException || e is JsonException)
             {
-                status = 404;
+                status = e is KeyNotFoundException ? 404 : 400;
+                if (e is JsonException)
+                    Console.WriteLine((ml ? "ML " : "REST ") + context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath + ": " + e.Message);
                 reply = new JObject { ["List"] = new JArray(), ["MessageList"] = new JArray(new JObject { ["MessageText"] = e.Message }) };
             }
 

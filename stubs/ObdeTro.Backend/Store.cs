@@ -30,6 +30,17 @@ namespace ObdeTro.Backend
             return onlyID ? "ID" : key;
         }
 
+        /// <summary>
+        /// The ...ID fields of a collection's entity (in Evope.Core) when it has no key of its own; none when it has one.
+        /// </summary>
+        private static List<string> IdFieldsOf(string collection, string key)
+        {
+            List<List<string>> types = entityProperties[collection].ToList();
+            if (types.Any(names => names.Any(n => n.Equals(key, StringComparison.OrdinalIgnoreCase))))
+                return new List<string>();
+            return types.SelectMany(names => names).Where(n => n.EndsWith("ID")).Distinct().ToList();
+        }
+
         /// <summary>The property names of Evope.Core's types, by collection.</summary>
         private static readonly ILookup<string, List<string>> entityProperties = typeof(ObdeTro.Core.Entity.ReturnObject<>).Assembly.GetTypes()
             .ToLookup(CollectionOf, t => t.GetProperties().Select(p => p.Name).ToList());
@@ -49,7 +60,7 @@ namespace ObdeTro.Backend
         /// <summary>
         /// Carries out an action on a collection (null: the whole store), by the verb in the action's name:
         /// Count counts, Insert/Create/Execute add, Update merges by key, Delete removes, anything else matches.
-        /// Throws KeyNotFoundException when the item to update or delete is not stored.
+        /// Throws KeyNotFoundException when the item to update or delete is not stored, ArgumentException when a write carries no item.
         /// </summary>
         public List<JToken> Execute(string collection, string action, JToken request, out string note)
         {
@@ -58,6 +69,19 @@ namespace ObdeTro.Backend
                 bool count = Has(action, "Count");
                 List<JObject> requests = request is JArray ? request.OfType<JObject>().ToList() : new List<JObject> { request as JObject };
                 string key = request == null || count ? null : KeyOf(collection);
+                bool write = new[] { "Insert", "Create", "Execute", "Update", "Delete" }.Any(verb => Has(action, verb));
+                if (key != null && write && requests.Contains(null))
+                    throw new ArgumentException("the request carries no " + collection);
+                List<string> names = key != null && Has(action, "Execute") ? IdFieldsOf(collection, key) : new List<string>();
+                if (names.Count > 0)
+                {
+                    // An entity without a key of its own: the Execute replaces the item its ID fields name.
+                    foreach (JObject r in requests)
+                        Items(collection).RemoveAll(i => names.All(n => IsDefault(Property(r, n)) ? IsDefault(Property(i, n)) : Same(Property(i, n), Property(r, n))));
+                    Items(collection).AddRange(requests.Select(r => (JObject)r.DeepClone()));
+                    note = "set " + string.Join(", ", requests.Select(r => string.Join(" ", names.Select(n => n + "=" + Property(r, n)))));
+                    return requests.Cast<JToken>().ToList();
+                }
                 if (key != null && (Has(action, "Insert") || Has(action, "Create") || Has(action, "Execute")))
                 {
                     List<JToken> added = requests.Select(r => (JToken)Insert(collection, key, (JObject)r.DeepClone())).ToList();

@@ -74,7 +74,8 @@ namespace ObdeTro.Backend
             object result;
             try
             {
-                List<JToken> items = backend.Execute("WCF " + op.DeclaringType.Name.Substring(1) + "." + op.Name, collection, op.Name, argument == null ? null : JToken.FromObject(argument));
+                List<JToken> items = backend.Execute("WCF " + op.DeclaringType.Name.Substring(1) + "." + op.Name, collection, op.Name,
+                    argument != null ? JToken.FromObject(argument) : parameters.Length > 0 ? JValue.CreateNull() : null);
                 if (itemType == null)
                     result = items.Count == 0 ? null : items[0].ToObject(resultType);
                 else if (resultType.GetGenericTypeDefinition() == typeof(ReturnObject<>))
@@ -82,7 +83,7 @@ namespace ObdeTro.Backend
                 else
                     result = new JArray(items).ToObject(resultType);
             }
-            catch (KeyNotFoundException e)
+            catch (Exception e) when (e is KeyNotFoundException || e is ArgumentException)
             {
                 // O erro volta nas mensagens do ReturnObject.
                 result = Activator.CreateInstance(resultType);

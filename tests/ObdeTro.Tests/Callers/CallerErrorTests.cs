@@ -49,6 +49,20 @@ namespace ObdeTro.Tests.Callers
         }
 
         [Fact]
+        public void ARequestWithoutAnEntityGetsAnErrorAndTheNextCallsAreServed()
+        {
+            var caller = new ManagementServiceCaller();
+            ReturnObject<HolidayEntity> overRest = caller.HolidayInsert(null);
+            ReturnObject<ClientActivityConfigEntity> overWcf = caller.ClientActivityConfigExecute(null);
+
+            Assert.Empty(overRest.List);
+            Assert.StartsWith("400", overRest.MessageList[0].MessageText);
+            Assert.Empty(overWcf.List);
+            Assert.Contains("the request carries no clientactivityconfig", overWcf.MessageList[0].MessageText);
+            Assert.Equal(1, caller.HolidayInsert(new HolidayEntity { Name = "Natal" }).Value.HolidayID);
+        }
+
+        [Fact]
         public void APredictionWithoutTrainingDataGivesMessagesAndNoItem()
         {
             ReturnObject<ClientAppConfigEntity.MLOutput> predicted = new ManagementServiceCaller().AppCategoryEntryPredict(new ClientAppConfigEntity.MLInput { ClientID = 1, ProcessName = "steam.exe" });

@@ -50,6 +50,10 @@ namespace ObdeTro.Tests.Callers
 
             Assert.Equal(8, caller.AppCategoryEntryPredict(new ClientAppConfigEntity.MLInput { ClientID = 1, ProcessName = "steam.exe" }).Value.PredictedLabel);
             Assert.Equal(3, caller.SiteCategoryEntryPredict(new ClientSiteConfigEntity.MLInput { ClientID = 1, UrlDomain = "bb.com.br" }).Value.PredictedLabel);
+            fixture.Backend.Seed("clientsiteconfig", new ClientSiteConfigEntity { Url = "bb.com.br", CategoryEntryID = 3 });
+            fixture.Backend.Seed("clientsiteconfig", new ClientSiteConfigEntity { Url = "steam.com", CategoryEntryID = 9 });
+            Assert.Equal(9, caller.ClientSiteConfigRecommendation(new ClientSiteConfigEntity { Url = "steam.com" }).CategoryEntryID);
+            Assert.Null(caller.ClientSiteConfigRecommendation(new ClientSiteConfigEntity { Url = "unknown.org" }).Url);
             MLDynamicJourneyEntity.ModelOutput journey = caller.MLDynamicJourneyPredict(new MLDynamicJourneyEntity.ModelInput { ClientID = 1, ActivityEmployeeID = 7 }).Value;
             Assert.True(journey.PredictedLabel);
             Assert.Equal(0.9f, journey.Probability);

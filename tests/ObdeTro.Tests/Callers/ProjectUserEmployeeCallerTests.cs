@@ -110,6 +110,12 @@ namespace ObdeTro.Tests.Callers
             Assert.Equal(control, caller.ClientActivityConfigGetById(new ClientActivityConfigEntity { ActivityEmployeeID = 5 }).List.Single().MonitorControl);
             Assert.Equal(new[] { 5, 6 }, caller.ClientActivityConfigGetFilteredList(new ClientActivityConfigEntity { ClientID = 1 }).List.Select(c => c.ActivityEmployeeID));
             Assert.Equal(9, caller.ClientActivityConfigGetFilteredList(new ClientActivityConfigEntity { ClientID = 2 }).Value.ProjectID);
+
+            // Executed again for the same client, project and employee: the new configuration replaces the old one.
+            var department = ClientActivityConfigEntity.MonitorType.ControlDepartment;
+            Assert.True(caller.ClientActivityConfigExecute(new ClientActivityConfigEntity { ClientID = 2, ProjectID = 9, MonitorControl = department }).Sucess);
+            ClientActivityConfigEntity read = new MonitoringServiceCaller().ClientActivityConfigGetByClientProjectEmployee(new ClientActivityConfigEntity { ClientID = 2, ProjectID = 9 }, null).List.Single();
+            Assert.Equal(new object[] { department, false }, new object[] { read.MonitorControl, read.OffLine });
         }
 
         [Fact]
