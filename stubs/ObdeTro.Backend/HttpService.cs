@@ -50,6 +50,7 @@ namespace ObdeTro.Backend
         {
             string[] path = context.Request.Url.AbsolutePath.Trim('/').Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
             string body = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
+            string operation = ml ? "ML " + context.Request.Url.AbsolutePath : "REST " + context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath;
             int status = 200;
             JToken reply;
             try
@@ -60,7 +61,7 @@ namespace ObdeTro.Backend
                     // {model}/predict: the stored example of the model that matches the request;
                     // the root (?url=...): the stored site configuration of that Url.
                     string model = path.Length > 0 ? path[0] : "clientsiteconfig";
-                    List<JToken> found = backend.Execute("ML " + context.Request.Url.AbsolutePath, model, "predict", request);
+                    List<JToken> found = backend.Execute(operation, model, "predict", request);
                     if (found.Count == 0)
                         throw new KeyNotFoundException("no data of model '" + model + "' for this input");
                     reply = found[0];
@@ -77,7 +78,7 @@ namespace ObdeTro.Backend
                     Match before = Regex.Match(action, "^(?!Massive)([A-Za-z]+?)(Get|Insert|Update|Delete|Create|Execute)");
                     string noun = after.Success ? after.Groups[2].Value.ToLowerInvariant() : before.Success ? before.Groups[1].Value.ToLowerInvariant() : "";
                     string collection = noun.StartsWith(controller) ? noun : controller + noun;
-                    List<JToken> items = backend.Execute("REST " + context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath, collection, action, request);
+                    List<JToken> items = backend.Execute(operation, collection, action, request);
                     reply = new JObject { ["List"] = new JArray(items), ["MessageList"] = new JArray() };
                 }
             }
@@ -85,7 +86,7 @@ namespace ObdeTro.Backend
             {
                 status = e is KeyNotFoundException ? 404 : 400;
                 if (e is JsonException)
-                    Console.WriteLine((ml ? "ML " : "REST ") + context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath + ": " + e.Message);
+                    Console.WriteLine(operation + ": " + e.Message);
                 reply = new JObject { ["List"] = new JArray(), ["MessageList"] = new JArray(new JObject { ["MessageText"] = e.Message }) };
             }
 

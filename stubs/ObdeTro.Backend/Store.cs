@@ -69,8 +69,9 @@ namespace ObdeTro.Backend
                 bool count = Has(action, "Count");
                 List<JObject> requests = request is JArray ? request.OfType<JObject>().ToList() : new List<JObject> { request as JObject };
                 string key = request == null || count ? null : KeyOf(collection);
-                bool write = new[] { "Insert", "Create", "Execute", "Update", "Delete" }.Any(verb => Has(action, verb));
-                if (key != null && write && requests.Contains(null))
+                bool add = Has(action, "Insert") || Has(action, "Create") || Has(action, "Execute");
+                bool change = Has(action, "Update") || Has(action, "Delete");
+                if (key != null && (add || change) && requests.Contains(null))
                     throw new ArgumentException("the request carries no " + collection);
                 List<string> names = key != null && Has(action, "Execute") ? IdFieldsOf(collection, key) : new List<string>();
                 if (names.Count > 0)
@@ -82,13 +83,13 @@ namespace ObdeTro.Backend
                     note = "set " + string.Join(", ", requests.Select(r => string.Join(" ", names.Select(n => n + "=" + Property(r, n)))));
                     return requests.Cast<JToken>().ToList();
                 }
-                if (key != null && (Has(action, "Insert") || Has(action, "Create") || Has(action, "Execute")))
+                if (key != null && add)
                 {
                     List<JToken> added = requests.Select(r => (JToken)Insert(collection, key, (JObject)r.DeepClone())).ToList();
                     note = "added " + string.Join(", ", added.Select(a => key + "=" + Property((JObject)a, key)));
                     return added;
                 }
-                if (key != null && (Has(action, "Update") || Has(action, "Delete")))
+                if (key != null && change)
                 {
                     List<JToken> done = new List<JToken>();
                     foreach (JObject r in requests)
