@@ -29,12 +29,14 @@ namespace ObdeTro.Tests.Callers
         {
             var project = new ProjectEntity { ClientID = 3, Name = "Portal" };
             project.ProjectActivityList.Add(new ProjectEntity.ProjectActivityEntity { Name = "Design" });
+            project.ProjectActivityList[0].ProjectActivityEmployeeList.Add(new ProjectEntity.ProjectActivityEmployeeEntity { ActivityEmployeeName = "Ana" });
             Assert.Equal(1, caller.ProjectInsert(project).Value.ProjectID);
             ProjectEntity read = caller.ProjectGetByID(new ProjectEntity { ProjectID = 1 }).Value;
             read.Name = "Portal 2";
+            read.ProjectActivityList[0].ProjectActivityEmployeeList[0].ActivityEmployeeName = "Bia";
             Assert.True(caller.ProjectUpdate(read).Sucess);
             read = caller.ProjectGetFilteredList(new ProjectEntity { ClientID = 3 }).List.Single();
-            Assert.Equal(new[] { "Portal 2", "Design" }, new[] { read.Name, read.ActivityList });
+            Assert.Equal(new[] { "Portal 2", "Design", "Bia" }, new[] { read.Name, read.ActivityList, read.ProjectActivityList[0].EmployeeList });
 
             fixture.Backend.Seed("projectactivity", new ProjectEntity.ProjectActivityEntity { ProjectActivityID = 4, ProjectID = 1, Name = "Design" });
             fixture.Backend.Seed("projectactivity", new ProjectEntity.ProjectActivityEntity { ProjectActivityID = 5, ProjectID = 2, Name = "Build" });

@@ -49,7 +49,7 @@ namespace ObdeTro.Tests.Callers
         public void DetailedProjectAndProgressReportsFilterTheSeededRowsAndTheOverviewListsThem()
         {
             Seed("reportsitedetailed", new { ActivityEmployeeID = 7, Sites = "a.com" }, new { ActivityEmployeeID = 8, Sites = "b.com" });
-            Seed("project", new { ClientID = 1, Projeto = "Alpha", TempoTotal = 12.5m }, new { ClientID = 2, Projeto = "Beta" });
+            Seed("project", new { ClientID = 1, Projeto = "Alpha", TempoTotal = 26.5m }, new { ClientID = 2, Projeto = "Beta" });
             Seed("progressreport", new { ClientID = 1, WorkMonth = 5 }, new { ClientID = 2, WorkMonth = 6, ActiveHours = 120.5m });
             Seed("clientoverview", new { ClientID = 1 }, new { ClientID = 2 });
             var caller = new ManagementServiceCaller();
@@ -57,7 +57,7 @@ namespace ObdeTro.Tests.Callers
             var byEmployee = new ReportFilterEntity { ActivityEmployeeID = 8, SearchDatePart = ReportFilterEntity.ReportFilterDatePart.Week };
             Assert.Equal("b.com", Assert.Single(caller.ReportSiteDetailedGet(byEmployee).List).Sites);
             ReportProjectEntity project = Assert.Single(caller.ReportProject(new ReportProjectEntity { ClientID = 1 }).List);
-            Assert.Equal(new object[] { "Alpha", 12.5m }, new object[] { project.Projeto, project.TempoTotal });
+            Assert.Equal(new object[] { "Alpha", 26.5m, "26:30" }, new object[] { project.Projeto, project.TempoTotal, project.TempoTotalFormat });
             ProgressReportEntity progress = Assert.Single(caller.ProgressReportGet(Filter(2)).List);
             Assert.Equal(new object[] { 6, 120.5m }, new object[] { progress.WorkMonth, progress.ActiveHours });
             Assert.Equal(2, caller.GetClientOverview(new ClientOverviewEntity()).List.Count);

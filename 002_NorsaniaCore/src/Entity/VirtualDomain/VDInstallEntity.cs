@@ -109,6 +109,7 @@ namespace ObdeTro.Core.Entity.VirtualDomain
                 }
             }
 
+            [DataMember(EmitDefaultValue = false)]
             public string ActivityEmployeeIDList
             {
                 get

@@ -177,7 +177,7 @@ namespace ObdeTro.Core.Entity
             {
                 get
                 {
-                    if (String.IsNullOrEmpty(encryptName) && (!String.IsNullOrEmpty(ActivityEmployeeName)))
+                    if (!String.IsNullOrEmpty(ActivityEmployeeName))
                     {
                         encryptName = Crypt.ContentEncrypt(ActivityEmployeeName);
                     }

@@ -253,7 +253,7 @@ namespace ObdeTro.Core.Entity
                         default: return "Não definido";
                     }
                 }
-                
+                set { }
             } 
 
             [DataMember(EmitDefaultValue = false)]

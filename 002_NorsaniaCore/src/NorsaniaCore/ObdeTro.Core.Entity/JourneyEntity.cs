@@ -1342,6 +1342,7 @@ namespace ObdeTro.Core.Entity
             public string AdditionalTimeFormated
             {
                 get { return TimeSpan.FromMinutes(this.AdditionalTime).ToString("hh\\:mm"); }
+                set { }
             }
 
             [DataMember(EmitDefaultValue = false)]

@@ -47,13 +47,15 @@ namespace ObdeTro.Core.Entity
         [DataMember(EmitDefaultValue = false)]
         public string TempoMedioFormat
         {
-            get { return TimeSpan.FromHours((double)(double)TempoMedio).ToString(@"h\:mm"); }
+            get { TimeSpan tempo = TimeSpan.FromHours((double)(double)TempoMedio); return (int)tempo.TotalHours + tempo.ToString(@"\:mm"); }
+            set { }
         }
 
         [DataMember(EmitDefaultValue = false)]
         public string TempoTotalFormat
         {
-            get { return TimeSpan.FromHours((double)(double)TempoTotal).ToString(@"h\:mm"); }
+            get { TimeSpan tempo = TimeSpan.FromHours((double)(double)TempoTotal); return (int)tempo.TotalHours + tempo.ToString(@"\:mm"); }
+            set { }
         }
 
         [DataMember(EmitDefaultValue = false)]
