@@ -83,6 +83,10 @@ namespace ObdeTro.Core.Entity
                         return "Report";
                     case 7:
                         return "Delete";
+                    case 8:
+                        return "MailAccess";
+                    case 9:
+                        return "LinkClick";
                     default:
                         return "Desconhecido";
                 }
@@ -242,7 +246,6 @@ namespace ObdeTro.Core.Entity
                     if (ipRange.Length > 0)
                     {
                         this.AddrIP = ipRange[0];
-                        return;
                     }
                 }
                 else
@@ -343,7 +346,7 @@ namespace ObdeTro.Core.Entity
                                     object originalValue = originalValues.ElementAt(index);
                                     object newValue = newValues.ElementAt(index);
 
-                                    Type elementType = originalValue.GetType();
+                                    Type elementType = (originalValue ?? newValue)?.GetType() ?? typeof(object);
                                     string diffMsg = string.Empty;
                                     string indent = string.Format("{0}[{1}]", elementType.FullName, index);
 

@@ -311,14 +311,20 @@ namespace ObdeTro.Core.Entity
         {
             get
             {
-                return ExtendedColumn.MachineName;
+                if (ExtendedColumn != null)
+                    return ExtendedColumn.MachineName;
+
+                return "";
             }
         }
         public int EmployeeAgreementID
         {
             get
             {
-                return ExtendedColumn.EmployeeAgreementID;
+                if (ExtendedColumn != null)
+                    return ExtendedColumn.EmployeeAgreementID;
+
+                return 0;
             }
         }
         

@@ -167,7 +167,7 @@ namespace ObdeTro.Core.Entity
             }
             catch (Exception ex)
             {
-                return ex.Message + String.Format("ReportID = {0}, ClientID = {1}{2}{2}", this.ReportID, this.ClientID, Environment.NewLine) + sb.ToString();
+                throw new InvalidOperationException(ex.Message + String.Format("ReportID = {0}, ClientID = {1}{2}{2}", this.ReportID, this.ClientID, Environment.NewLine) + sb.ToString(), ex);
             }
 
             return sb.ToString();

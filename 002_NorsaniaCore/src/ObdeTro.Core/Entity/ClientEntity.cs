@@ -194,7 +194,7 @@ namespace ObdeTro.Core.Entity
                     {
                         return 0;
                     }
-                    if (EndTime == TimeSpan.MinValue)
+                    if (EndTime == TimeSpan.Zero)
                     {
                         return 0;
                     }
@@ -308,7 +308,7 @@ namespace ObdeTro.Core.Entity
                         {
                             return 0;
                         }
-                        if (EndTime == TimeSpan.MinValue)
+                        if (EndTime == TimeSpan.Zero)
                         {
                             return 0;
                         }

@@ -34,6 +34,7 @@ namespace ObdeTro.Core.Entity
             }
             set {
                 description = value;
+                encryptName = string.Empty;
             }
         }
 

@@ -103,7 +103,7 @@ namespace ObdeTro.Core.Entity.Base
     {
       get
       {
-        if (string.IsNullOrEmpty(this.encryptLogin))
+        if (string.IsNullOrEmpty(this.encryptLogin) && !string.IsNullOrEmpty(this.ActivityEmployeeLogin))
         {
           this.encryptLogin = this.Crypt.ContentEncrypt(this.ActivityEmployeeLogin.ToUpper());
         }
@@ -126,7 +126,7 @@ namespace ObdeTro.Core.Entity.Base
     {
       get
       {
-        if (string.IsNullOrEmpty(this.encryptLoginCore))
+        if (string.IsNullOrEmpty(this.encryptLoginCore) && !string.IsNullOrEmpty(this.ActivityEmployeeLogin))
         {
           this.encryptLoginCore = Cryptography.ContentEncryptCore(this.ActivityEmployeeLogin.ToUpper());
         }
