@@ -19,7 +19,7 @@ namespace ObdeTro.Monitor.Update.OneServices {
         List<UpdateInfo> GetAllUpdateInfo();
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUpdateService/GetAllUpdateInfo", ReplyAction="http://tempuri.org/IUpdateService/GetAllUpdateInfoResponse")]
-        System.Threading.Tasks.Task<UpdateInfo[]> GetAllUpdateInfoAsync();
+        System.Threading.Tasks.Task<List<UpdateInfo>> GetAllUpdateInfoAsync();
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUpdateService/GetAllUpdateInfoParam", ReplyAction="http://tempuri.org/IUpdateService/GetAllUpdateInfoParamResponse")]
         UpdateInfo[] GetAllUpdateInfoParam(UpdateInfo uInfo);
