@@ -233,7 +233,7 @@ namespace ObdeTro.Monitor.Utilities
 
             var retVal = mCaller.ActivityEmployeeGetByLogin(ettActivityEmployee).Value;
 
-            UpdateDomainInfo(retVal, ettActivityEmployee);
+            UpdateDomainInfo(ref retVal, ettActivityEmployee);
 
             WriteEmployee(retVal);
 
@@ -248,7 +248,7 @@ namespace ObdeTro.Monitor.Utilities
 
         }
 
-        private void UpdateDomainInfo(ActivityEmployeeEntity retVal, ActivityEmployeeEntity ettActivityEmployee)
+        private void UpdateDomainInfo(ref ActivityEmployeeEntity retVal, ActivityEmployeeEntity ettActivityEmployee)
         {
             try
             {
@@ -263,8 +263,10 @@ namespace ObdeTro.Monitor.Utilities
                             ettActivityEmployee.Name != retVal.UserName ||
                             !string.IsNullOrEmpty(ettActivityEmployee.Email))
                         {
-                            mCaller.ActivityEmployeeGetByLogin(
-                                ettActivityEmployee);
+                            ActivityEmployeeEntity ettRefreshed = mCaller.ActivityEmployeeGetByLogin(
+                                ettActivityEmployee).Value;
+                            if (ettRefreshed != null && !ettRefreshed.OffLine)
+                                retVal = ettRefreshed;
                         }
                     }
 
