@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Security.Cryptography;
 using System.Text;
 
@@ -7,12 +8,13 @@ namespace ObdeTro.Core.Security
     /// <summary>
     /// Criptografia dos dados pessoais (AES, Base64). O par Content* e o par Content*Core usam chaves
     /// diferentes; o resultado é determinístico, para que os logins criptografados sirvam de filtro.
+    /// As chaves vêm das configurações do programa (appSettings ContentKey, CoreKey e PasswdKey).
     /// </summary>
     public class Cryptography
     {
-        private static readonly byte[] contentKey = Encoding.ASCII.GetBytes("Ev0p3-C0nt3nt-K3y-0bd3Tr0-2019!#");
-        private static readonly byte[] coreKey = Encoding.ASCII.GetBytes("Ev0p3-C0r3-K3y-0bd3Tr0-Norsania$");
-        private static readonly byte[] passwdKey = Encoding.ASCII.GetBytes("Ev0p3-P4sswd-K3y-0bd3Tr0-Users%&");
+        private static readonly byte[] contentKey = Encoding.ASCII.GetBytes(ConfigurationManager.AppSettings["ContentKey"]);
+        private static readonly byte[] coreKey = Encoding.ASCII.GetBytes(ConfigurationManager.AppSettings["CoreKey"]);
+        private static readonly byte[] passwdKey = Encoding.ASCII.GetBytes(ConfigurationManager.AppSettings["PasswdKey"]);
         private static readonly byte[] iv = Encoding.ASCII.GetBytes("0bd3Tr0-Ev0p3-IV");
 
         public Cryptography() { }
