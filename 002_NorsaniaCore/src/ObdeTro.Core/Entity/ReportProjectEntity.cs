@@ -47,19 +47,28 @@ namespace ObdeTro.Core.Entity
         [DataMember(EmitDefaultValue = false)]
         public string TempoMedioFormat
         {
-            get { TimeSpan tempo = TimeSpan.FromHours((double)(double)TempoMedio); return (int)tempo.TotalHours + tempo.ToString(@"\:mm"); }
+            get { return FormatarHoras(TempoMedio); }
             set { }
         }
 
         [DataMember(EmitDefaultValue = false)]
         public string TempoTotalFormat
         {
-            get { TimeSpan tempo = TimeSpan.FromHours((double)(double)TempoTotal); return (int)tempo.TotalHours + tempo.ToString(@"\:mm"); }
+            get { return FormatarHoras(TempoTotal); }
             set { }
         }
 
         [DataMember(EmitDefaultValue = false)]
         public Filters ExtendedFilter { get; set; }
+
+        /// <summary>
+        /// Horas totais e minutos (h:mm), sem perder os dias inteiros.
+        /// </summary>
+        private static string FormatarHoras(decimal horas)
+        {
+            TimeSpan tempo = TimeSpan.FromHours((double)horas);
+            return (int)tempo.TotalHours + tempo.ToString(@"\:mm");
+        }
 
         public ReportProjectEntity()
         {
