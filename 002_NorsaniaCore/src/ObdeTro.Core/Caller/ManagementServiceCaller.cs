@@ -1,630 +1,372 @@
-using System;
-
-using RestSharp;
-
 using ObdeTro.Core.Caller.Base;
 using ObdeTro.Core.Entity;
 using ObdeTro.Core.PerfInterface;
+using ObdeTro.Core.Security;
+using RestSharp;
+using System;
+using System.Collections.Generic;
+using System.Configuration;
 
 namespace ObdeTro.Core.Caller
 {
-	public partial class ManagementServiceCaller : BaseServiceCaller
-	{
-		public ReturnObject<ProcessMapEntity> ProcessMapsPreProcessedEmployeeDownloadGet(ReportFilterEntity ett)
-		{
-			try
-			{
-				var request = new RestRequest("api/report/ProcessMapsPreProcessedEmployeeDownloadGet");
-				request.AddParameter(GetParam(ett));
-				return TrataRetorno(restClient.ExecuteAsPost<ReturnObject<ProcessMapEntity>>(request, "POST"));
-			}
-			catch (Exception ex)
-			{
-				var retObj = new ReturnObject<ProcessMapEntity>();
-				retObj.AddException(ex);
-				return retObj;
-			}
-		}
 
-		public ReturnObject<GroupsReportSummaryEntity> GroupsReportsGet(ReportFilterEntity ettReportFilter)
-		{
-			return ExecuteAndReturn((IManagementService x) => x.GroupsReportsGet(ettReportFilter));
-		}
+    /// <summary>
+    /// Classe que faz a chamada ao serviço de gerenciamento de clientes, 
+    /// chamando os métodos da interface PerfInterface/IManagementService, 
+    /// dado o endereço do endpoint do serviço.
+    /// </summary>
+    public partial class ManagementServiceCaller : BaseServiceCaller, IDisposable
+    {
 
-		public ReturnObject<ProgressReportEntity> ProgressReportGet(ReportFilterEntity ettReportFilter)
-		{
-			return ExecuteAndReturn((IManagementService x) => x.ProgressReportGet(ettReportFilter));
-		}
+        private static string uriEndpoint = ConfigurationManager.AppSettings["ManagementService"];
 
-		public ReturnObject<ClientOverviewEntity> GetClientOverview(ClientOverviewEntity ettFilter)
-		{
-			return ExecuteAndReturn((IManagementService x) => x.GetClientOverview(ettFilter));
-		}
-
-		public ReturnObject<ClientOverviewEntity.EmployeeActiveHour> GetClientOverviewEmployeeActiveHour(ClientOverviewEntity ettFilter)
-		{
-			return ExecuteAndReturn((IManagementService x) => x.GetClientOverviewEmployeeActiveHour(ettFilter));
-		}
-
+        private bool disposedValue = false; // Para detectar chamadas redundantes
 
         /// <summary>
-        /// Salvar entidade form.Survey
+        /// Construtor que usa o endpoint que está definido no App.config.
         /// </summary>
-        /// <param name="ett"></param>
-        /// <returns></returns>
-        public ReturnObject<SurveyEntity> SurveyInsert(SurveyEntity ett)
-        {
-            try
-            {
-                var request = new RestRequest("api/survey/Insert", Method.POST);
-                request.AddParameter(GetParam(ett));
-                return TrataRetorno(restClient.ExecuteAsPost<ReturnObject<SurveyEntity>>(request, "POST"));
-            }
-            catch (Exception ex)
-            {
-                var retObj = new ReturnObject<SurveyEntity>();
-                retObj.AddException(ex);
-                return retObj;
-            }
-        }
+        public ManagementServiceCaller() : base(uriEndpoint) { }
 
         /// <summary>
-        /// Atualiza entidade form.Survey
+        /// Construtor que recebe o endereço do endpoint.
         /// </summary>
-        /// <param name="ett"></param>
-        /// <returns></returns>
-        public ReturnObject<SurveyEntity> SurveyUpdate(SurveyEntity ett)
+        /// <param name="urlEndpoint">Uri do endpoint do serviço.</param>
+        public ManagementServiceCaller(string urlEndpoint) : base(urlEndpoint) { }
+
+        #region "Client"        
+
+        #region Count
+
+        public string GetCount()
         {
-            try
+            return
+                ExecuteAndReturn<IManagementService, String>(x => x.GetCount());
+        }
+
+        #endregion
+
+        public ReturnObject<ClientEntity> ClientGetById(ClientEntity ettClient)
+        {
+            //Executa o método passando a referência do método do serviço.
+            return ExecuteAndReturn<IManagementService, ReturnObject<ClientEntity>>(x => x.ClientGetById(ettClient));
+        }
+
+        public ReturnObject<ClientEntity> ClientGetFilteredList(ClientEntity ettClient)
+        {
+            //Executa o método passando a referência do método do serviço.
+            return ExecuteAndReturn<IManagementService, ReturnObject<ClientEntity>>(x => x.ClientGetFilteredList(ettClient));
+        }
+
+        public ReturnObject<ClientEntity> ClientGetByUserID(ClientEntity ettClient)
+        {
+            //Executa o método passando a referência do método do serviço.
+            return ExecuteAndReturn<IManagementService, ReturnObject<ClientEntity>>(x => x.ClientGetByUserID(ettClient));
+        }
+
+        public ReturnObject<ClientEntity> ClientInsert(ClientEntity ettClient)
+        {
+            if (HasRest())
             {
-                var request = new RestRequest("api/survey/update", Method.PUT);
-                request.AddParameter(GetParam(ett));
-                return TrataRetorno(restClient.ExecuteAsPost<ReturnObject<SurveyEntity>>(request, "PUT"));
+                //Encrypta a senha. 
+                ettClient.ExtendedFilter.User.EncryptPasswd();
+
+                RestRequest request = new RestRequest("api/client/Insert", Method.POST);
+                request.AddParameter(GetParam(ettClient));
+
+                return TrataRetorno<ClientEntity>(restClient.ExecuteAsPost<ReturnObject<ClientEntity>>(request, "POST"));
             }
-            catch (Exception ex)
+            else
             {
-                var retObj = new ReturnObject<SurveyEntity>();
-                retObj.AddException(ex);
-                return retObj;
+                ettClient.ExtendedFilter.User.EncryptPasswd();
+
+                //Executa o método passando a referência do método do serviço.
+                return ExecuteAndReturn<IManagementService, ReturnObject<ClientEntity>>(x => x.ClientInsert(ettClient));
             }
         }
 
+        public ReturnObject<ClientEntity> ClientUpdateExtendedData(ClientEntity ettClient)
+        {
+            //Executa o método passando a referência do método do serviço.
+            return ExecuteAndReturn<IManagementService, ReturnObject<ClientEntity>>(x => x.ClientUpdateExtendedData(ettClient));
+        }
+
+        public ReturnObject<ClientEntity> ClientGetByExceededLicenses()
+        {
+            //Executa o método passando a referência do método do serviço.
+            return ExecuteAndReturn<IManagementService, ReturnObject<ClientEntity>>(x => x.ClientGetByExceededLicenses());
+        }
+
+        public ReturnObject<ClientEntity> ClientUpdate(ClientEntity ettClient)
+        {
+            RestRequest request = new RestRequest("api/client/Update", Method.PUT);
+            request.AddParameter(GetParam(ettClient));
+
+            return TrataRetorno<ClientEntity>(restClient.ExecuteAsPost<ReturnObject<ClientEntity>>(request, "PUT"));
+        }
+
+        public ReturnObject<ClientEntity> ClientUpdateRebuild(ClientEntity ett)
+        {
+            RestRequest request = new RestRequest("api/client/Rebuild", Method.PUT);
+            request.AddParameter(GetParam(ett));
+
+            return TrataRetorno<ClientEntity>(restClient.ExecuteAsPost<ReturnObject<ClientEntity>>(request, "PUT"));
+        }
+
+        #endregion
+
+        #region Project
+
+        public ReturnObject<ProjectEntity> ProjectGetFilteredList(ProjectEntity ettProject)
+        {
+            //Executa o método passando a referência do método do serviço.
+            return ExecuteAndReturn<IManagementService, ReturnObject<ProjectEntity>>(x => x.ProjectGetFilteredList(ettProject));
+        }
+
+        public ReturnObject<ProjectEntity> ProjectInsert(ProjectEntity ettProject)
+        {
+            //Executa o método passando a referência do método do serviço.
+            return ExecuteAndReturn<IManagementService, ReturnObject<ProjectEntity>>(x => x.ProjectInsert(ettProject));
+        }
+
+        public ReturnObject<ProjectEntity> ProjectUpdate(ProjectEntity ettProject)
+        {
+            //Executa o método passando a referência do método do serviço.
+            return ExecuteAndReturn<IManagementService, ReturnObject<ProjectEntity>>(x => x.ProjectUpdate(ettProject));
+        }
+
+        public ReturnObject<ProjectEntity> ProjectGetByID(ProjectEntity ettProject)
+        {
+            //Executa o método passando a referência do método do serviço.
+            return ExecuteAndReturn<IManagementService, ReturnObject<ProjectEntity>>(x => x.ProjectGetByID(ettProject));
+        }
+
+        #endregion
+
+        #region ProjectActivity
+
+        public ReturnObject<ProjectEntity.ProjectActivityEntity> ProjectActivityGetFilteredList(ProjectEntity.ProjectActivityEntity ettActivity)
+        {
+            return ExecuteAndReturn<IManagementService, ReturnObject<ProjectEntity.ProjectActivityEntity>>(x => x.ProjectActivityGetFilteredList(ettActivity));
+        }
+
+        #endregion
+
+        #region User
+
+        public ReturnObject<UserEntity> UserExecute(UserEntity ettUser)
+        {
+            if (ettUser.UserID == 0)
+            {
+                //Encrypta a senha. 
+                ettUser.EncryptPasswd();
+
+                //Executa o método passando a referência do método do serviço.
+                return ExecuteAndReturn<IManagementService, ReturnObject<UserEntity>>(x => x.UserInsert(ettUser));
+            }
+            else
+            {
+                return ExecuteAndReturn<IManagementService, ReturnObject<UserEntity>>(x => x.UserUpdate(ettUser));
+            }
+        }
+
+        public ReturnObject<UserEntity> UserGetFilteredList(UserEntity ettUser)
+        {
+            return ExecuteAndReturn<IManagementService, ReturnObject<UserEntity>>(x => x.UserGetFilteredList(ettUser));
+        }
+
+        public ReturnObject<UserEntity> UserGetFilteredListWithoutAcess(UserEntity ett)
+        {
+            RestRequest request = new RestRequest("api/usuario/GetFilteredListWithoutAcess", Method.POST);
+            request.AddParameter(GetParam(ett));
+
+            return TrataRetorno<UserEntity>(restClient.ExecuteAsPost<ReturnObject<UserEntity>>(request, "POST"));
+        }
+
+        public ReturnObject<UserEntity> UserGetById(UserEntity ettUser)
+        {
+            //Executa o método passando a referência do método do serviço.
+            return ExecuteAndReturn<IManagementService, ReturnObject<UserEntity>>(x => x.UserGetById(ettUser));
+        }
+
+        public ReturnObject<UserEntity> UserCreateMassive(List<UserEntity> list)
+        {
+            foreach (var x in list)
+            {
+                x.EncryptPasswd();
+            }
+            RestRequest request = new RestRequest("api/usuario/CreateMassive", Method.POST);
+            request.AddParameter(GetParam(list));
+
+            return TrataRetorno<UserEntity>(restClient.ExecuteAsPost<ReturnObject<UserEntity>>(request, "POST"));
+        }
+
+        #endregion
+
+        #region ActivityEntry
+
+        public ReturnObject<ActivityEntryPrintEntity> ActivityEntryPrintGetFilteredList(ActivityEntryPrintEntity ettActivityEntryPrint)
+        {
+            return ExecuteAndReturn<IManagementService, ReturnObject<ActivityEntryPrintEntity>>(x => x.ActivityEntryPrintGetFilteredList(ettActivityEntryPrint));
+        }
+
+        public ReturnObject<ActivityEntryPrintEntity> ActivityEntryPrintGetRandom(ActivityEntryPrintEntity ettActivityEntryPrint)
+        {
+            return ExecuteAndReturn<IManagementService, ReturnObject<ActivityEntryPrintEntity>>(x => x.ActivityEntryPrintGetRandom(ettActivityEntryPrint));
+        }
+
+        public ReturnObject<ActivityEntryPrintEntity> ActivityEntryPrintGetById(ActivityEntryPrintEntity ettActivityEntryPrint)
+        {
+            ReturnObject<ActivityEntryPrintEntity> ReturnObject = ExecuteAndReturn<IManagementService, ReturnObject<ActivityEntryPrintEntity>>(x => x.ActivityEntryPrintGetById(ettActivityEntryPrint));
+
+            if (ReturnObject.Sucess && ReturnObject.List.Count > 0 && ReturnObject.List[0] != null && ReturnObject.List[0].IsCrypt)
+            {
+                Cryptography cryptography = new Cryptography();
+                ReturnObject.List[0].SetImage(cryptography.ContentDecrypt(ReturnObject.List[0].GetImage()));
+            }
+
+            return ReturnObject;
+        }
+
+        public ReturnObject<ActivityEntryRobotizationEntity> ActivityEntryRobotizationGetFilteredList(ActivityEntryRobotizationEntity ettActivityEntryEntryRobotization)
+        {
+            return ExecuteAndReturn<IManagementService, ReturnObject<ActivityEntryRobotizationEntity>>(x => x.ActivityEntryRobotizationGetFilteredList(ettActivityEntryEntryRobotization));
+        }
+
+        #endregion
+
+        #region ActivityEmployee
+
+        public ReturnObject<ActivityEmployeeEntity> ActivityEmployeeDelete(ActivityEmployeeEntity ettActivityEmployeeEntity)
+        {
+            RestRequest request = new RestRequest("api/activityemployee/Delete", Method.DELETE);
+            request.AddParameter(GetParam(ettActivityEmployeeEntity));
+            return TrataRetorno<ActivityEmployeeEntity>(restClient.ExecuteAsPost<ReturnObject<ActivityEmployeeEntity>>(request, "DELETE"));
+        }
+
+        public ReturnObject<ActivityEmployeeEntity> ActivityEmployeeUpdate(ActivityEmployeeEntity ettActivityEmployeeEntity)
+        {
+            ettActivityEmployeeEntity.UpdateCrypt();
+            //Executa o método passando a referência do método do serviço.
+            return ExecuteAndReturn<IManagementService, ReturnObject<ActivityEmployeeEntity>>(x => x.ActivityEmployeeUpdate(ettActivityEmployeeEntity));
+        }
+
+        public ReturnObject<ActivityEmployeeEntity> ActivityEmployeeGetByClientProjectActivity(ActivityEmployeeEntity ettActivityEmployeeEntity)
+        {
+            ettActivityEmployeeEntity.UpdateCrypt();
+            //Executa o método passando a referência do método do serviço.
+            return ExecuteAndReturn<IManagementService, ReturnObject<ActivityEmployeeEntity>>(x => x.ActivityEmployeeGetByClientProjectActivity(ettActivityEmployeeEntity));
+        }
+
+        public ReturnObject<ActivityEmployeeEntity> ActivityEmployeeGetPending(ActivityEmployeeEntity ettActivityEmployeeEntity)
+        {
+            ettActivityEmployeeEntity.UpdateCrypt();
+            //Executa o método passando a referência do método do serviço.
+            return ExecuteAndReturn<IManagementService, ReturnObject<ActivityEmployeeEntity>>(x => x.ActivityEmployeeGetPending(ettActivityEmployeeEntity));
+        }
+
+        public ReturnObject<ActivityEmployeeEntity> ActivityEmployeeGetById(ActivityEmployeeEntity ettActivityEmployeeEntity)
+        {
+            ettActivityEmployeeEntity.UpdateCrypt();
+            return ExecuteAndReturn<IManagementService, ReturnObject<ActivityEmployeeEntity>>(x => x.ActivityEmployeeGetById(ettActivityEmployeeEntity));
+        }
+
+        public ReturnObject<ActivityEmployeeEntity> ActivityEmployeeGetFilteredList(ActivityEmployeeEntity ettActivityEmployeeEntity)
+        {
+            ettActivityEmployeeEntity.UpdateCrypt();
+            //Executa o método passando a referência do método do serviço.
+            return ExecuteAndReturn<IManagementService, ReturnObject<ActivityEmployeeEntity>>(x => x.ActivityEmployeeGetFilteredList(ettActivityEmployeeEntity));
+        }
+
+        public ReturnObject<ActivityEmployeeEntity> GetLicensesList(ActivityEmployeeEntity ettActivityEmployeeEntity)
+        {
+            RestRequest request = new RestRequest("api/activityemployee/GetLicensesList", Method.POST);
+            request.AddParameter(GetParam(ettActivityEmployeeEntity));
+
+            return TrataRetorno<ActivityEmployeeEntity>(restClient.ExecuteAsPost<ReturnObject<ActivityEmployeeEntity>>(request, "POST"));
+
+        }
+
+        public ReturnObject<ActivityEmployeeEntity> ActivityEmployeeGetByToken(ActivityEmployeeEntity ettActivityEmployeeEntity)
+        {
+            RestRequest request = new RestRequest("api/activityemployee/GetByToken", Method.POST);
+            request.AddParameter(GetParam(ettActivityEmployeeEntity));
+
+            return TrataRetorno<ActivityEmployeeEntity>(restClient.ExecuteAsPost<ReturnObject<ActivityEmployeeEntity>>(request, "POST"));
+        }
+
+        public ReturnObject<ActivityEmployeeImportEntity> ActivityEmployeeGetImport(List<ActivityEmployeeImportEntity> listActivityEmployeeEntity)
+        {
+            RestRequest request = new RestRequest("api/activityemployee/GetImport", Method.POST);
+            request.AddParameter(GetParam(listActivityEmployeeEntity));
+            return TrataRetorno<ActivityEmployeeImportEntity>(restClient.ExecuteAsPost<ReturnObject<ActivityEmployeeImportEntity>>(request, "POST"));
+        }
+
+        public ReturnObject<ActivityEmployeeImportEntity> ActivityEmployeeMassiveCreate(List<ActivityEmployeeImportEntity> listActivityEmployeeEntity)
+        {
+            RestRequest request = new RestRequest("api/activityemployee/MassiveCreate", Method.POST);
+            request.AddParameter(GetParam(listActivityEmployeeEntity));
+            return TrataRetorno<ActivityEmployeeImportEntity>(restClient.ExecuteAsPost<ReturnObject<ActivityEmployeeImportEntity>>(request, "POST"));
+        }
+
+        public ReturnObject<ActivityEmployeeImportEntity> ActivityEmployeeUpdateExcel(ActivityEmployeeEntity ettActivityEmployeeEntity)
+        {
+
+            RestRequest request = new RestRequest("api/activityemployee/UpdateExcel", Method.POST);
+            request.AddParameter(GetParam(ettActivityEmployeeEntity));
+
+            return TrataRetorno<ActivityEmployeeImportEntity>(restClient.ExecuteAsPost<ReturnObject<ActivityEmployeeImportEntity>>(request, "POST"));
+        }
+
+        #endregion
+
+        #region ActivityEmployeeLanguage
+        public ReturnObject<ActivityEmployeeLanguageEntity> ActivityEmployeeLanguageGetByID(ActivityEmployeeLanguageEntity ettActivityEmployeeLanguageEntity)
+        {
+            RestRequest request = new RestRequest("api/activityemployee/LanguageGetByID", Method.POST);
+            request.AddParameter(GetParam(ettActivityEmployeeLanguageEntity));
+            return TrataRetorno<ActivityEmployeeLanguageEntity>(restClient.ExecuteAsPost<ReturnObject<ActivityEmployeeLanguageEntity>>(request, "POST"));
+        }
+        #endregion
+
         /// <summary>
-        /// Buscar entidade form.Survey
+        /// Recupera os tempos pendentes de uma máquina.
         /// </summary>
-        /// <param name="ett"></param>
+        /// <param name="ettActivityEmployeeEntity"></param>
         /// <returns></returns>
-        public ReturnObject<SurveyEntity> SurveyGetFilteredList(SurveyEntity ett)
+        public ReturnObject<ActivityEmployeeEntity> ActivityEmployeeGetByMachine(ActivityEmployeeEntity ettActivityEmployeeEntity)
         {
-            try
-            {
-                var request = new RestRequest("api/survey/GetFilteredList");
-                request.AddParameter(GetParam(ett));
-                return TrataRetorno(restClient.ExecuteAsPost<ReturnObject<SurveyEntity>>(request, "POST"));
-            }
-            catch (Exception ex)
-            {
-                var retObj = new ReturnObject<SurveyEntity>();
-                retObj.AddException(ex);
-                return retObj;
-            }
+            RestRequest request = new RestRequest("api/activityemployee/GetByMachine", Method.POST);
+            request.AddParameter(GetParam(ettActivityEmployeeEntity));
+            return TrataRetorno<ActivityEmployeeEntity>(restClient.ExecuteAsPost<ReturnObject<ActivityEmployeeEntity>>(request, "POST"));
         }
 
-        /// <summary>
-        /// Buscar entidade form.Survey
-        /// </summary>
-        /// <param name="ett"></param>
-        /// <returns></returns>
-        public ReturnObject<SurveyEntity> SurveyGetByID(SurveyEntity ett)
+        public ReturnObject<int> ActivityEmployeeGetPendingCount()
         {
-            try
-            {
-                var request = new RestRequest("api/survey/GetByID");
-                request.AddParameter(GetParam(ett));
-                return TrataRetorno(restClient.ExecuteAsPost<ReturnObject<SurveyEntity>>(request, "POST"));
-            }
-            catch (Exception ex)
-            {
-                var retObj = new ReturnObject<SurveyEntity>();
-                retObj.AddException(ex);
-                return retObj;
-            }
+            RestRequest request = new RestRequest("api/activityemployee/GetPendingCount", Method.GET);
+            return TrataRetorno<int>(restClient.ExecuteAsGet<ReturnObject<int>>(request, "GET"));
         }
 
-        /// <summary>
-        /// Buscar entidade form.SurveyPeriodicity
-        /// </summary>
-        /// <returns></returns>
-        public ReturnObject<SurveyEntity.SurveyPeriodicity> SurveyGetPeriodicity()
+        #region ClientActivityEmployee
+
+        public ReturnObject<ClientActivityEmployeeEntity> ClientActivityEmployeeInsert(ClientActivityEmployeeEntity ettClientActivityEmployeeEntity)
         {
-            try
-            {
-                var request = new RestRequest("api/survey");
-                return TrataRetorno(restClient.ExecuteAsGet< ReturnObject<SurveyEntity.SurveyPeriodicity>>(request, "GET"));
-            }
-            catch (Exception ex)
-            {
-                var retObj = new ReturnObject<SurveyEntity.SurveyPeriodicity>();
-                retObj.AddException(ex);
-                return retObj;
-            }
+            //Executa o método passando a referência do método do serviço.
+            return ExecuteAndReturn<IManagementService, ReturnObject<ClientActivityEmployeeEntity>>(x => x.ClientActivityEmployeeInsert(ettClientActivityEmployeeEntity));
         }
 
-        /// <summary>
-        /// Retorna a lista de entidades com os relatorios das respostas das pesquisas
-        /// </summary>
-        /// <param name="ett"></param>
-        /// <returns></returns>
-        public ReturnObject<SurveyEntity.SurveyAnswerReport> GetAnswerReportListByID(SurveyEntity ett)
+        public ReturnObject<ClientActivityEmployeeEntity> ClientActivityEmployeeUpdate(ClientActivityEmployeeEntity ettClientActivityEmployeeEntity)
         {
-            try
-            {
-                var request = new RestRequest("api/survey/GetAnswerReportListByID");
-                request.AddParameter(GetParam(ett));
-                return TrataRetorno(restClient.ExecuteAsPost<ReturnObject<SurveyEntity.SurveyAnswerReport>>(request, "POST"));
-            }
-            catch (Exception ex)
-            {
-                var retObj = new ReturnObject<SurveyEntity.SurveyAnswerReport>();
-                retObj.AddException(ex);
-                return retObj;
-            }
+            //Executa o método passando a referência do método do serviço.
+            return ExecuteAndReturn<IManagementService, ReturnObject<ClientActivityEmployeeEntity>>(x => x.ClientActivityEmployeeUpdate(ettClientActivityEmployeeEntity));
         }
 
-
-		/// <summary>
-		/// Salvar entidade form.Report
-		/// </summary>
-		/// <param name="ett"></param>
-		/// <returns></returns>
-		public ReturnObject<ReportEntity> ReportInsert(ReportEntity ett)
-		{
-			try
-			{
-				var request = new RestRequest("api/report/Insert", Method.POST);
-				request.AddParameter(GetParam(ett));
-				return TrataRetorno(restClient.ExecuteAsPost<ReturnObject<ReportEntity>>(request, "POST"));
-			}
-			catch (Exception ex)
-			{
-				var retObj = new ReturnObject<ReportEntity>();
-				retObj.AddException(ex);
-				return retObj;
-			}
-		}
-
-
-		public ReturnObject<ReportEntity> ReportUpdate(ReportEntity ett)
-		{
-			try
-			{
-				var request = new RestRequest("api/report/update", Method.PUT);
-				request.AddParameter(GetParam(ett));
-				return TrataRetorno(restClient.ExecuteAsPost<ReturnObject<ReportEntity>>(request, "PUT"));
-			}
-			catch (Exception ex)
-			{
-				var retObj = new ReturnObject<ReportEntity>();
-				retObj.AddException(ex);
-				return retObj;
-			}
-		}
-
-		/// <summary>
-		/// Buscar entidade form.Report
-		/// </summary>
-		/// <param name="ett"></param>
-		/// <returns></returns>
-		public ReturnObject<ReportEntity> ReportGetFilteredList(ReportEntity ett)
-		{
-			try
-			{
-				var request = new RestRequest("api/report/GetFilteredList");
-				request.AddParameter(GetParam(ett));
-				return TrataRetorno(restClient.ExecuteAsPost<ReturnObject<ReportEntity>>(request, "POST"));
-			}
-			catch (Exception ex)
-			{
-				var retObj = new ReturnObject<ReportEntity>();
-				retObj.AddException(ex);
-				return retObj;
-			}
-		}
-
-
-		public ReturnObject<ReportEntity> ReportGetByID(ReportEntity ett)
-		{
-			try
-			{
-				var request = new RestRequest("api/report/GetByID");
-				request.AddParameter(GetParam(ett));
-				return TrataRetorno(restClient.ExecuteAsPost<ReturnObject<ReportEntity>>(request, "POST"));
-			}
-			catch (Exception ex)
-			{
-				var retObj = new ReturnObject<ReportEntity>();
-				retObj.AddException(ex);
-				return retObj;
-			}
-		}
-
-
-		/// <summary>
-		/// Buscar entidade form.Report
-		/// </summary>
-		/// <param name="ett"></param>
-		/// <returns></returns>
-		public ReturnObject<ReportEntity> ReportGetList(ReportEntity ett)
-		{
-			try
-			{
-				var request = new RestRequest("api/report/GetList");
-				request.AddParameter(GetParam(ett));
-				return TrataRetorno(restClient.ExecuteAsPost<ReturnObject<ReportEntity>>(request, "POST"));
-			}
-			catch (Exception ex)
-			{
-				var retObj = new ReturnObject<ReportEntity>();
-				retObj.AddException(ex);
-				return retObj;
-			}
-		}
-
-		/// <summary>
-		/// Buscar entidade form.ReportScript
-		/// </summary>
-		/// <param name="ett"></param>
-		/// <returns></returns>
-		public ReturnObject<ReportEntity.ReportScript> ReportScriptGetFilteredList(ReportEntity.ReportScript ett)
-		{
-			try
-			{
-				var request = new RestRequest("api/report/ScriptGetFilteredList");
-				request.AddParameter(GetParam(ett));
-				return TrataRetorno(restClient.ExecuteAsPost<ReturnObject<ReportEntity.ReportScript>>(request, "POST"));
-			}
-			catch (Exception ex)
-			{
-				var retObj = new ReturnObject<ReportEntity.ReportScript>();
-				retObj.AddException(ex);
-				return retObj;
-			}
-		}
-
-		public ReturnObject<ReportEntity.ReportScript> ReportScriptGetByID(ReportEntity.ReportScript ett)
-		{
-			try
-			{
-				var request = new RestRequest("api/report/ScriptGetByID");
-				request.AddParameter(GetParam(ett));
-				return TrataRetorno(restClient.ExecuteAsPost<ReturnObject<ReportEntity.ReportScript>>(request, "POST"));
-			}
-			catch (Exception ex)
-			{
-				var retObj = new ReturnObject<ReportEntity.ReportScript>();
-				retObj.AddException(ex);
-				return retObj;
-			}
-		}
-
-		/// <summary>
-		/// Buscar entidade form.ReportTranslate
-		/// </summary>
-		/// <param name="ett"></param>
-		/// <returns></returns>
-		public ReturnObject<ReportEntity.ReportTranslate> ReportTranslateGetFilteredList(ReportEntity.ReportTranslate ett)
-		{
-			try
-			{
-				var request = new RestRequest("api/report/TranslateGetFilteredList");
-				request.AddParameter(GetParam(ett));
-				return TrataRetorno(restClient.ExecuteAsPost<ReturnObject<ReportEntity.ReportTranslate>>(request, "POST"));
-			}
-			catch (Exception ex)
-			{
-				var retObj = new ReturnObject<ReportEntity.ReportTranslate>();
-				retObj.AddException(ex);
-				return retObj;
-			}
-		}
-
-		/// <summary>
-		/// Buscar entidade form.ReportTranslate
-		/// </summary>
-		/// <param name="ett"></param>
-		/// <returns></returns>
-		public ReturnObject<ReportEntity.ReportTranslate> ReportTranslateGetByID(ReportEntity.ReportTranslate ett)
-		{
-			try
-			{
-				var request = new RestRequest("api/report/TranslateGetByID");
-				request.AddParameter(GetParam(ett));
-				return TrataRetorno(restClient.ExecuteAsPost<ReturnObject<ReportEntity.ReportTranslate>>(request, "POST"));
-			}
-			catch (Exception ex)
-			{
-				var retObj = new ReturnObject<ReportEntity.ReportTranslate>();
-				retObj.AddException(ex);
-				return retObj;
-			}
-		}
-
-		/// <summary>
-		/// Salvar entidade form.ReportTranslate
-		/// </summary>
-		/// <param name="ett"></param>
-		/// <returns></returns>
-		public ReturnObject<ReportEntity.ReportTranslate> ReportTranslateInsert(ReportEntity.ReportTranslate ett)
-		{
-			try
-			{
-				var request = new RestRequest("api/report/TranslateInsert", Method.POST);
-				request.AddParameter(GetParam(ett));
-				return TrataRetorno(restClient.ExecuteAsPost<ReturnObject<ReportEntity.ReportTranslate>>(request, "POST"));
-			}
-			catch (Exception ex)
-			{
-				var retObj = new ReturnObject<ReportEntity.ReportTranslate>();
-				retObj.AddException(ex);
-				return retObj;
-			}
-		}
-
-		/// <summary>
-		/// Atualiza entidade form.ReportTranslate
-		/// </summary>
-		/// <param name="ett"></param>
-		/// <returns></returns>
-		public ReturnObject<ReportEntity.ReportTranslate> ReportTranslateUpdate(ReportEntity.ReportTranslate ett)
-		{
-			try
-			{
-				var request = new RestRequest("api/report/TranslateUpdate", Method.PUT);
-				request.AddParameter(GetParam(ett));
-				return TrataRetorno(restClient.ExecuteAsPost<ReturnObject<ReportEntity.ReportTranslate>>(request, "PUT"));
-			}
-			catch (Exception ex)
-			{
-				var retObj = new ReturnObject<ReportEntity.ReportTranslate>();
-				retObj.AddException(ex);
-				return retObj;
-			}
-		}
-
-		/// <summary>
-		/// Buscar entidade form.ReportSharing
-		/// </summary>
-		/// <param name="ett"></param>
-		/// <returns></returns>
-		public ReturnObject<ReportEntity.ReportSharing> ReportSharingGetCompanyClient(ReportEntity.ReportSharing ett)
-		{
-			try
-			{
-				var request = new RestRequest("api/report/SharingGetCompanyClient");
-				request.AddParameter(GetParam(ett));
-				return TrataRetorno(restClient.ExecuteAsPost<ReturnObject<ReportEntity.ReportSharing>>(request, "POST"));
-			}
-			catch (Exception ex)
-			{
-				var retObj = new ReturnObject<ReportEntity.ReportSharing>();
-				retObj.AddException(ex);
-				return retObj;
-			}
-		}
-
-		/// <summary>
-		/// Buscar entidade form.ReportSharing
-		/// </summary>
-		/// <param name="ett"></param>
-		/// <returns></returns>
-		public ReturnObject<ReportEntity.ReportSharing> ReportSharingGetProcessIndicator(ReportEntity.ReportSharing ett)
-		{
-			try
-			{
-				var request = new RestRequest("api/report/SharingGetProcessIndicator");
-				request.AddParameter(GetParam(ett));
-				return TrataRetorno(restClient.ExecuteAsPost<ReturnObject<ReportEntity.ReportSharing>>(request, "POST"));
-			}
-			catch (Exception ex)
-			{
-				var retObj = new ReturnObject<ReportEntity.ReportSharing>();
-				retObj.AddException(ex);
-				return retObj;
-			}
-		}
-
-		/// <summary>
-		/// Buscar entidade form.ReportSharing
-		/// </summary>
-		/// <param name="ett"></param>
-		/// <returns></returns>
-		public ReturnObject<ReportEntity.ReportSharing> ReportSharingGetSystem(ReportEntity.ReportSharing ett)
-		{
-			try
-			{
-				var request = new RestRequest("api/report/SharingGetSystem");
-				request.AddParameter(GetParam(ett));
-				return TrataRetorno(restClient.ExecuteAsPost<ReturnObject<ReportEntity.ReportSharing>>(request, "POST"));
-			}
-			catch (Exception ex)
-			{
-				var retObj = new ReturnObject<ReportEntity.ReportSharing>();
-				retObj.AddException(ex);
-				return retObj;
-			}
-		}
-
-		/// <summary>
-		/// Buscar entidade form.ReportSharing
-		/// </summary>
-		/// <param name="ett"></param>
-		/// <returns></returns>
-		public ReturnObject<ReportEntity.ReportSharing> ReportSharingGetModule(ReportEntity.ReportSharing ett)
-		{
-			try
-			{
-				var request = new RestRequest("api/report/SharingGetModule");
-				request.AddParameter(GetParam(ett));
-				return TrataRetorno(restClient.ExecuteAsPost<ReturnObject<ReportEntity.ReportSharing>>(request, "POST"));
-			}
-			catch (Exception ex)
-			{
-				var retObj = new ReturnObject<ReportEntity.ReportSharing>();
-				retObj.AddException(ex);
-				return retObj;
-			}
-		}
-
-		/// <summary>
-		/// Buscar entidade form.ReportSharing
-		/// </summary>
-		/// <param name="ett"></param>
-		/// <returns></returns>
-		public ReturnObject<object> ReportSharingGetFilteredList(ReportEntity.ReportSharing ett)
-		{
-			try
-			{
-				var request = new RestRequest("api/report/SharingGetFilteredList");
-				request.AddParameter(GetParam(ett));
-				request.Timeout = 12 * 60 * 1000;
-				return TrataRetorno(restClient.ExecuteAsPost<ReturnObject<object>>(request, "POST"));
-			}
-			catch (Exception ex)
-			{
-				var retObj = new ReturnObject<object>();
-				retObj.AddException(ex);
-				return retObj;
-			}
-		}
-
-		/// <summary>
-		/// Buscar entidade form.ReportSharing
-		/// </summary>
-		/// <param name="ett"></param>
-		/// <returns></returns>
-		public ReturnObject<ReportEntity.ReportSharing> ReportSharingGetChart1(ReportEntity.ReportSharing ett)
-		{
-			try
-			{
-				var request = new RestRequest("api/report/SharingGetChart1");
-				request.AddParameter(GetParam(ett));
-				return TrataRetorno(restClient.ExecuteAsPost<ReturnObject<ReportEntity.ReportSharing>>(request, "POST"));
-			}
-			catch (Exception ex)
-			{
-				var retObj = new ReturnObject<ReportEntity.ReportSharing>();
-				retObj.AddException(ex);
-				return retObj;
-			}
-		}
-
-		/// <summary>
-		/// Buscar entidade form.ReportSharing
-		/// </summary>
-		/// <param name="ett"></param>
-		/// <returns></returns>
-		public ReturnObject<ReportEntity.ReportSharing> ReportSharingGetChart2(ReportEntity.ReportSharing ett)
-		{
-			try
-			{
-				var request = new RestRequest("api/report/SharingGetChart2");
-				request.AddParameter(GetParam(ett));
-				return TrataRetorno(restClient.ExecuteAsPost<ReturnObject<ReportEntity.ReportSharing>>(request, "POST"));
-			}
-			catch (Exception ex)
-			{
-				var retObj = new ReturnObject<ReportEntity.ReportSharing>();
-				retObj.AddException(ex);
-				return retObj;
-			}
-		}
-
-		/// <summary>
-		/// Buscar entidade form.ReportSharing
-		/// </summary>
-		/// <param name="ett"></param>
-		/// <returns></returns>
-		public ReturnObject<ReportEntity.ReportSharing> ReportSharingGetChart3(ReportEntity.ReportSharing ett)
-		{
-			try
-			{
-				var request = new RestRequest("api/report/SharingGetChart3");
-				request.AddParameter(GetParam(ett));
-				return TrataRetorno(restClient.ExecuteAsPost<ReturnObject<ReportEntity.ReportSharing>>(request, "POST"));
-			}
-			catch (Exception ex)
-			{
-				var retObj = new ReturnObject<ReportEntity.ReportSharing>();
-				retObj.AddException(ex);
-				return retObj;
-			}
-		}
-
-		/// <summary>
-		/// Buscar entidade form.ReportWaitingEntity
-		/// </summary>
-		/// <param name="ett"></param>
-		/// <returns></returns>
-		public ReturnObject<ReportWaitingEntity> ReportWaitingGetFilteredList(ReportWaitingEntity ett)
-		{
-			try
-			{
-				var request = new RestRequest("api/report/WaitingGetFilteredList");
-				request.AddParameter(GetParam(ett));
-				return TrataRetorno(restClient.ExecuteAsPost<ReturnObject<ReportWaitingEntity>>(request, "POST"));
-			}
-			catch (Exception ex)
-			{
-				var retObj = new ReturnObject<ReportWaitingEntity>();
-				retObj.AddException(ex);
-				return retObj;
-			}
-		}
-
-        /// <summary>
-		/// Buscar entidade form.ProcessMapsWorkStepsEntity
-		/// </summary>
-		/// <param name="ett"></param>
-		/// <returns></returns>
-		public ReturnObject<ProcessMapsWorkStepsEntity> WorkStepGetFilteredList(ProcessMapsWorkStepsEntity ett)
+        public ReturnObject<ClientActivityEmployeeEntity> ClientActivityEmployeeGetFilteredList(ClientActivityEmployeeEntity ettClientActivityEmployeeEntity)
         {
-            try
-            { 
-                var request = new RestRequest("api/report/WorkStepGetFilteredList");
-                request.AddParameter(GetParam(ett));
-                request.Timeout = (int)TimeSpan.FromMinutes(10).TotalMilliseconds;
-                return TrataRetorno(restClient.ExecuteAsPost<ReturnObject<ProcessMapsWorkStepsEntity>>(request, "POST"));
-            }
-            catch (Exception ex)
-            {
-                var retObj = new ReturnObject<ProcessMapsWorkStepsEntity>();
-                retObj.AddException(ex);
-                return retObj;
-            }
+            //Executa o método passando a referência do método do serviço.
+            return ExecuteAndReturn<IManagementService, ReturnObject<ClientActivityEmployeeEntity>>(x => x.ClientActivityEmployeeGetFilteredList(ettClientActivityEmployeeEntity));
         }
 
+        #endregion
 
-
-
-		/// <summary>
-		/// Salvar entidade form.ProcessMapsReferenceEntity
-		/// </summary>
-		/// <param name="ett"></param>
-		/// <returns></returns>
-		public ReturnObject<ProcessMapsReferenceEntity> ProcessMapsReferenceInsert(ProcessMapsReferenceEntity ett)
-		{
-			try
-			{
-				var request = new RestRequest("api/processmapsreference/insert", Method.POST);
-				request.AddParameter(GetParam(ett));
-				return TrataRetorno(restClient.ExecuteAsPost<ReturnObject<ProcessMapsReferenceEntity>>(request, "POST"));
-			}
-			catch (Exception ex)
-			{
-				var retObj = new ReturnObject<ProcessMapsReferenceEntity>();
-				retObj.AddException(ex);
-				return retObj;
-			}
-		}
-	}
+    }
 }

@@ -9,7 +9,7 @@ namespace ObdeTro.Core.PerfInterface
     [ServiceContract]
     public interface IManagementService
     {
-        #region Caller/ManagementServiceCaller.cs
+        #region ManagementServiceCaller.cs
         [OperationContract]
         string GetCount();
         [OperationContract]
@@ -68,7 +68,7 @@ namespace ObdeTro.Core.PerfInterface
         ReturnObject<ClientActivityEmployeeEntity> ClientActivityEmployeeGetFilteredList(ClientActivityEmployeeEntity ett);
         #endregion
 
-        #region Core/Caller/ManagementServiceCaller.cs
+        #region ManagementServiceCaller.GroupsAndCharts.cs
         [OperationContract]
         ReturnObject<ClientActivityEmployeeEntity> ClientActivityEmployeeGetByClient(ClientActivityEmployeeEntity ett);
         [OperationContract]
@@ -137,14 +137,14 @@ namespace ObdeTro.Core.PerfInterface
         ReturnObject<decimal> ReportHardwareLastDiskFreeSpace(ReportFilterEntity ett);
         #endregion
 
-        #region Norsania.Core/Caller/ManagementServiceCaller.cs
+        #region ManagementServiceCaller.Journeys.cs
         [OperationContract]
         ReturnObject<ReportSiteDetailedEntity> ReportSiteDetailedGet(ReportFilterEntity ett);
         [OperationContract]
         ReturnObject<ProcessMapEntity> ProcessMapsPreProcessedGet(ReportFilterEntity ett);
         #endregion
 
-        #region ObdeTro.Core/Caller/ManagementServiceCaller.cs
+        #region ManagementServiceCaller.SurveysAndReports.cs
         [OperationContract]
         ReturnObject<GroupsReportSummaryEntity> GroupsReportsGet(ReportFilterEntity ett);
         [OperationContract]
@@ -155,7 +155,7 @@ namespace ObdeTro.Core.PerfInterface
         ReturnObject<ClientOverviewEntity.EmployeeActiveHour> GetClientOverviewEmployeeActiveHour(ClientOverviewEntity ett);
         #endregion
 
-        #region Sources/Core/Caller/ManagementServiceCaller.cs
+        #region ManagementServiceCaller.PermissionsAndSiteConfig.cs
         [OperationContract]
         ReturnObject<ReportFirstLastActiveHoursEntity> ReportFirstLastActiveHoursGet(ReportFilterEntity ett);
         [OperationContract]
