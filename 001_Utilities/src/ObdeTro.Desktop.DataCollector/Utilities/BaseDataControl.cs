@@ -92,9 +92,9 @@ namespace ObdeTro.Monitor.Utilities
         {
             try
             {
-                var taskTest = new Task<int>(WriteSync);
-                taskTest.ContinueWith(ExceptionHandler, TaskContinuationOptions.OnlyOnFaulted);
-                taskTest.Start();
+                var syncTask = new Task<int>(WriteSync);
+                syncTask.ContinueWith(ExceptionHandler, TaskContinuationOptions.OnlyOnFaulted);
+                syncTask.Start();
             }
             catch (Exception e)
             {
@@ -119,7 +119,7 @@ namespace ObdeTro.Monitor.Utilities
 
                     var lastSync = LastSyncMonitor > LastSyncActivity ? LastSyncMonitor : LastSyncActivity;
 
-                    var filePath = $"{DiretoryController.GetUserDirectory()}{"EvpLstSnc"}";
+                    var filePath = $"{DiretoryController.GetUserDirectory()}EvpLstSnc";
                     if (lastSync == DateTime.MinValue)
                         return 1;
 
@@ -398,8 +398,7 @@ namespace ObdeTro.Monitor.Utilities
                     Config = ettOffline;
                     return;
                 }
-                var retVal1 = mCaller.ClientActivityConfigOffLine(null,null);
-                Config = retVal1.Value;
+                Config = mCaller.ClientActivityConfigOffLine(null,null).Value;
                 return;
             }
 
