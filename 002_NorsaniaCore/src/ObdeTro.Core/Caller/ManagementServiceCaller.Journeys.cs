@@ -18,52 +18,52 @@ namespace ObdeTro.Core.Caller
 
         public ReturnObject<JourneyEntity> JourneyRemoveBlockMachine(JourneyEntity ett)
         {
-            var x = new RestRequest($"{"api/journey/RemoveBlockMachine"}", Method.POST);
-            x.AddParameter(GetParam(ett));
-            return TrataRetorno<JourneyEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity>>(x, "POST"));
+            var request = new RestRequest("api/journey/RemoveBlockMachine", Method.POST);
+            request.AddParameter(GetParam(ett));
+            return TrataRetorno<JourneyEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity>>(request, "POST"));
         }
 
         public ReturnObject<JourneyEntity> JourneyRemoveBlockMachineTemporary(JourneyEntity ett)
         {
-            var x = new RestRequest($"{"api/journey/RemoveBlockMachineTemporary"}", Method.POST);
-            x.AddParameter(GetParam(ett));
-            return TrataRetorno<JourneyEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity>>(x, "POST"));
+            var request = new RestRequest("api/journey/RemoveBlockMachineTemporary", Method.POST);
+            request.AddParameter(GetParam(ett));
+            return TrataRetorno<JourneyEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity>>(request, "POST"));
         }
 
         public ReturnObject<JourneyEntity> JourneyRemoveAmountRest(JourneyEntity ett)
         {
-            var x = new RestRequest($"{"api/journey/RemoveAmountRest"}", Method.POST);
-            x.AddParameter(GetParam(ett));
-            return TrataRetorno<JourneyEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity>>(x, "POST"));
+            var request = new RestRequest("api/journey/RemoveAmountRest", Method.POST);
+            request.AddParameter(GetParam(ett));
+            return TrataRetorno<JourneyEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity>>(request, "POST"));
         }
         
         public ReturnObject<JourneyEntity> JourneyMassiveCreate(List<JourneyEntity> list)
         {
-            var x = new RestRequest($"{"api/journey/MassiveCreate"}", Method.POST);
-            x.AddParameter(GetParam(list));
-            return TrataRetorno<JourneyEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity>>(x, "POST"));
+            var request = new RestRequest("api/journey/MassiveCreate", Method.POST);
+            request.AddParameter(GetParam(list));
+            return TrataRetorno<JourneyEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity>>(request, "POST"));
         }
 
         public ReturnObject<JourneyEntity> JourneyMassiveCreateException(JourneyEntity ett)
         {
-            var x = new RestRequest($"{"api/journey/MassiveCreateException"}", Method.POST);
-            x.AddParameter(GetParam(ett));
-            return TrataRetorno<JourneyEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity>>(x, "POST"));
+            var request = new RestRequest("api/journey/MassiveCreateException", Method.POST);
+            request.AddParameter(GetParam(ett));
+            return TrataRetorno<JourneyEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity>>(request, "POST"));
         }
 
         public ReturnObject<JourneyEntity> JourneyMassiveCreateExceptionDynamic(JourneyEntity ett)
         {
-            var x = new RestRequest($"{"api/journey/MassiveCreateExceptionDynamic"}", Method.POST);
-            x.AddParameter(GetParam(ett));
-            return TrataRetorno<JourneyEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity>>(x, "POST"));
+            var request = new RestRequest("api/journey/MassiveCreateExceptionDynamic", Method.POST);
+            request.AddParameter(GetParam(ett));
+            return TrataRetorno<JourneyEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity>>(request, "POST"));
         }
         
         public ReturnObject<JourneyEntity> JourneyUpdate(List<JourneyEntity> list)
         {
             try { 
-            var x = new RestRequest($"{"api/journey/update"}", Method.PUT);
-            x.AddParameter(GetParam(list));
-            return TrataRetorno<JourneyEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity>>(x, "PUT"));
+            var request = new RestRequest("api/journey/update", Method.PUT);
+            request.AddParameter(GetParam(list));
+            return TrataRetorno<JourneyEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity>>(request, "PUT"));
             }catch(Exception e)
             {
                 var ret = new ReturnObject<JourneyEntity>();
@@ -75,9 +75,9 @@ namespace ObdeTro.Core.Caller
         public ReturnObject<JourneyEntity> JourneyDelete(JourneyEntity item)
         {
             try { 
-            var x = new RestRequest($"{"api/journey/DeleteJourney"}", Method.DELETE);
-            x.AddParameter(GetParam(item));
-            return TrataRetorno<JourneyEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity>>(x, "DELETE"));
+            var request = new RestRequest("api/journey/DeleteJourney", Method.DELETE);
+            request.AddParameter(GetParam(item));
+            return TrataRetorno<JourneyEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity>>(request, "DELETE"));
             }catch(Exception e)
             {
                 var ret = new ReturnObject<JourneyEntity>();
@@ -89,9 +89,9 @@ namespace ObdeTro.Core.Caller
         public ReturnObject<JourneyEntity> JourneyUpdateMassive(List<JourneyEntity> list)
         {
             try { 
-            var x = new RestRequest($"{"api/journey/updateMassive"}", Method.PUT);
-            x.AddParameter(GetParam(list));
-            return TrataRetorno<JourneyEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity>>(x, "PUT"));
+            var request = new RestRequest("api/journey/updateMassive", Method.PUT);
+            request.AddParameter(GetParam(list));
+            return TrataRetorno<JourneyEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity>>(request, "PUT"));
             }catch(Exception e)
             {
                 var ret = new ReturnObject<JourneyEntity>();
@@ -103,9 +103,9 @@ namespace ObdeTro.Core.Caller
         public ReturnObject<JourneyEntity> JourneyUpdateException(List<JourneyEntity> ett)
         {
             try { 
-            var x = new RestRequest($"{"api/journey/UpdateException"}", Method.PUT);
-            x.AddParameter(GetParam(ett));
-            return TrataRetorno<JourneyEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity>>(x, "PUT"));
+            var request = new RestRequest("api/journey/UpdateException", Method.PUT);
+            request.AddParameter(GetParam(ett));
+            return TrataRetorno<JourneyEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity>>(request, "PUT"));
             }catch(Exception e)
             {
                 var ret = new ReturnObject<JourneyEntity>();
@@ -116,9 +116,9 @@ namespace ObdeTro.Core.Caller
         public ReturnObject<JourneyEntity> JourneyGetByClientUser(JourneyEntity ett)
         {
             try { 
-            var x = new RestRequest($"{"api/journey/GetByClientUser"}");
-            x.AddParameter(GetParam(ett));
-            return TrataRetorno<JourneyEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity>>(x, "POST"));
+            var request = new RestRequest("api/journey/GetByClientUser");
+            request.AddParameter(GetParam(ett));
+            return TrataRetorno<JourneyEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity>>(request, "POST"));
             }catch(Exception e)
             {
                 var ret = new ReturnObject<JourneyEntity>();
@@ -130,9 +130,9 @@ namespace ObdeTro.Core.Caller
         public ReturnObject<JourneyEntity> JourneyGetFilteredList(JourneyEntity ett)
         {
             try { 
-            var x = new RestRequest($"{"api/journey/GetFilteredList"}");
-            x.AddParameter(GetParam(ett));
-            return TrataRetorno<JourneyEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity>>(x, "POST"));
+            var request = new RestRequest("api/journey/GetFilteredList");
+            request.AddParameter(GetParam(ett));
+            return TrataRetorno<JourneyEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity>>(request, "POST"));
             }catch(Exception e)
             {
                 var ret = new ReturnObject<JourneyEntity>();
@@ -144,9 +144,9 @@ namespace ObdeTro.Core.Caller
         public ReturnObject<JourneyEntity> JourneyGetFilteredListComplete(JourneyEntity ett)
         {
             try { 
-            var x = new RestRequest($"{"api/journey/GetFilteredListComplete"}");
-            x.AddParameter(GetParam(ett));
-            return TrataRetorno<JourneyEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity>>(x, "POST"));
+            var request = new RestRequest("api/journey/GetFilteredListComplete");
+            request.AddParameter(GetParam(ett));
+            return TrataRetorno<JourneyEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity>>(request, "POST"));
             }catch(Exception e)
             {
                 var ret = new ReturnObject<JourneyEntity>();
@@ -158,9 +158,9 @@ namespace ObdeTro.Core.Caller
         public ReturnObject<JourneyEntity> JourneyGetByID(JourneyEntity ett)
         {
             try { 
-            var x = new RestRequest($"{"api/journey/GetByID"}");
-            x.AddParameter(GetParam(ett));
-            return TrataRetorno<JourneyEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity>>(x, "POST"));
+            var request = new RestRequest("api/journey/GetByID");
+            request.AddParameter(GetParam(ett));
+            return TrataRetorno<JourneyEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity>>(request, "POST"));
             }catch(Exception e)
             {
                 var ret = new ReturnObject<JourneyEntity>();
@@ -172,9 +172,9 @@ namespace ObdeTro.Core.Caller
         public ReturnObject<JourneyEntity> JourneyGetByDate(JourneyEntity ett)
         {
             try { 
-            var x = new RestRequest($"{"api/journey/GetByDate"}");
-            x.AddParameter(GetParam(ett));
-            return TrataRetorno<JourneyEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity>>(x, "POST"));
+            var request = new RestRequest("api/journey/GetByDate");
+            request.AddParameter(GetParam(ett));
+            return TrataRetorno<JourneyEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity>>(request, "POST"));
             }catch(Exception e)
             {
                 var ret = new ReturnObject<JourneyEntity>();
@@ -187,8 +187,8 @@ namespace ObdeTro.Core.Caller
         {
             try
             {
-                var x = new RestRequest($"{"api/journey"}");
-                return TrataRetorno<JourneyEntity.JourneyType>(restClient.ExecuteAsGet<ReturnObject<JourneyEntity.JourneyType>>(x, "GET"));
+                var request = new RestRequest("api/journey");
+                return TrataRetorno<JourneyEntity.JourneyType>(restClient.ExecuteAsGet<ReturnObject<JourneyEntity.JourneyType>>(request, "GET"));
             }
             catch (Exception e)
             {
@@ -201,9 +201,9 @@ namespace ObdeTro.Core.Caller
         public ReturnObject<JourneyEntity.JourneyPreview> JourneyPreviewGet(JourneyEntity.JourneyPreview ett)
         {
             try { 
-            var x = new RestRequest($"{"api/journey/GetJourneyPreview"}");
-            x.AddParameter(GetParam(ett));
-            return TrataRetorno<JourneyEntity.JourneyPreview>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity.JourneyPreview>>(x, "POST"));
+            var request = new RestRequest("api/journey/GetJourneyPreview");
+            request.AddParameter(GetParam(ett));
+            return TrataRetorno<JourneyEntity.JourneyPreview>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity.JourneyPreview>>(request, "POST"));
             }catch(Exception e)
             {
                 var ret = new ReturnObject<JourneyEntity.JourneyPreview>();
@@ -215,9 +215,9 @@ namespace ObdeTro.Core.Caller
         public ReturnObject<JourneyEntity.JourneyPreview> JourneyPreviewReportGet(JourneyEntity.JourneyPreview ett)
         {
             try { 
-            var x = new RestRequest($"{"api/journey/GetJourneyPreviewReport"}");
-            x.AddParameter(GetParam(ett));
-            return TrataRetorno<JourneyEntity.JourneyPreview>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity.JourneyPreview>>(x, "POST"));
+            var request = new RestRequest("api/journey/GetJourneyPreviewReport");
+            request.AddParameter(GetParam(ett));
+            return TrataRetorno<JourneyEntity.JourneyPreview>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity.JourneyPreview>>(request, "POST"));
             }catch(Exception e)
             {
                 var ret = new ReturnObject<JourneyEntity.JourneyPreview>();
@@ -231,9 +231,9 @@ namespace ObdeTro.Core.Caller
         public ReturnObject<JourneyEntriesEntity> JourneyEntriesInsert(JourneyEntriesEntity ett)
         {
             try { 
-            var x = new RestRequest($"{"api/journey/InsertJourneyEntries"}");
-            x.AddParameter(GetParam(ett));
-            return TrataRetorno<JourneyEntriesEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntriesEntity>>(x, "POST"));
+            var request = new RestRequest("api/journey/InsertJourneyEntries");
+            request.AddParameter(GetParam(ett));
+            return TrataRetorno<JourneyEntriesEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntriesEntity>>(request, "POST"));
             }catch(Exception e)
             {
                 var ret = new ReturnObject<JourneyEntriesEntity>();
@@ -245,9 +245,9 @@ namespace ObdeTro.Core.Caller
         public ReturnObject<JourneyEntriesEntity> JourneyEntriesUpdate(List<JourneyEntriesEntity> list)
         {
             try { 
-            var x = new RestRequest($"{"api/journey/UpdateJourneyEntries"}", Method.PUT);
-            x.AddParameter(GetParam(list));
-            return TrataRetorno<JourneyEntriesEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntriesEntity>>(x, "PUT"));
+            var request = new RestRequest("api/journey/UpdateJourneyEntries", Method.PUT);
+            request.AddParameter(GetParam(list));
+            return TrataRetorno<JourneyEntriesEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntriesEntity>>(request, "PUT"));
             }catch(Exception e)
             {
                 var ret = new ReturnObject<JourneyEntriesEntity>();
@@ -259,9 +259,9 @@ namespace ObdeTro.Core.Caller
         public ReturnObject<JourneyEntriesEntity> JourneyEntriesGetById(JourneyEntriesEntity ett)
         {
             try { 
-            var x = new RestRequest($"{"api/journey/GetByIdJourneyEntries"}");
-            x.AddParameter(GetParam(ett));
-            return TrataRetorno<JourneyEntriesEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntriesEntity>>(x, "POST"));
+            var request = new RestRequest("api/journey/GetByIdJourneyEntries");
+            request.AddParameter(GetParam(ett));
+            return TrataRetorno<JourneyEntriesEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntriesEntity>>(request, "POST"));
             }catch(Exception e)
             {
                 var ret = new ReturnObject<JourneyEntriesEntity>();
@@ -273,9 +273,9 @@ namespace ObdeTro.Core.Caller
         public ReturnObject<JourneyEntriesEntity> JourneyEntriesGetFilteredList(JourneyEntriesEntity ett)
         {
             try { 
-            var x = new RestRequest($"{"api/journey/GetFilteredListJourneyEntries"}");
-            x.AddParameter(GetParam(ett));
-            return TrataRetorno<JourneyEntriesEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntriesEntity>>(x, "POST"));
+            var request = new RestRequest("api/journey/GetFilteredListJourneyEntries");
+            request.AddParameter(GetParam(ett));
+            return TrataRetorno<JourneyEntriesEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntriesEntity>>(request, "POST"));
             }catch(Exception e)
             {
                 var ret = new ReturnObject<JourneyEntriesEntity>();
@@ -287,9 +287,9 @@ namespace ObdeTro.Core.Caller
         public ReturnObject<JourneyEntity.JourneyException> JourneyGetFilteredListJourneyException(JourneyEntriesEntity ett)
         {
             try { 
-            var x = new RestRequest($"{"api/journey/GetFilteredListJourneyException"}");
-            x.AddParameter(GetParam(ett));
-            return TrataRetorno<JourneyEntity.JourneyException>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity.JourneyException>>(x, "POST"));
+            var request = new RestRequest("api/journey/GetFilteredListJourneyException");
+            request.AddParameter(GetParam(ett));
+            return TrataRetorno<JourneyEntity.JourneyException>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity.JourneyException>>(request, "POST"));
             }catch(Exception e)
             {
                 var ret = new ReturnObject<JourneyEntity.JourneyException>();
@@ -301,9 +301,9 @@ namespace ObdeTro.Core.Caller
         public ReturnObject<JourneyEntity.JourneyVacation> JourneyGetFilteredListJourneyVacation(JourneyEntriesEntity ett)
         {
             try { 
-            var x = new RestRequest($"{"api/journey/GetFilteredListJourneyVacation"}");
-            x.AddParameter(GetParam(ett));
-            return TrataRetorno<JourneyEntity.JourneyVacation>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity.JourneyVacation>>(x, "POST"));
+            var request = new RestRequest("api/journey/GetFilteredListJourneyVacation");
+            request.AddParameter(GetParam(ett));
+            return TrataRetorno<JourneyEntity.JourneyVacation>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity.JourneyVacation>>(request, "POST"));
             }catch(Exception e)
             {
                 var ret = new ReturnObject<JourneyEntity.JourneyVacation>();
@@ -315,9 +315,9 @@ namespace ObdeTro.Core.Caller
         public ReturnObject<JourneyEntity.JourneyDayOff> JourneyGetFilteredListJourneyDayOff(JourneyEntriesEntity ett)
         {
             try { 
-            var x = new RestRequest($"{"api/journey/GetFilteredListJourneyDayOff"}");
-            x.AddParameter(GetParam(ett));
-            return TrataRetorno<JourneyEntity.JourneyDayOff>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity.JourneyDayOff>>(x, "POST"));
+            var request = new RestRequest("api/journey/GetFilteredListJourneyDayOff");
+            request.AddParameter(GetParam(ett));
+            return TrataRetorno<JourneyEntity.JourneyDayOff>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity.JourneyDayOff>>(request, "POST"));
             }catch(Exception e)
             {
                 var ret = new ReturnObject<JourneyEntity.JourneyDayOff>();
@@ -329,9 +329,9 @@ namespace ObdeTro.Core.Caller
         public ReturnObject<JourneyLockHistory> JourneyGetFilteredListJourneyLockHistory(JourneyEntriesEntity ett)
         {
             try { 
-            var x = new RestRequest($"{"api/journey/GetFilteredListJourneyLockHistory"}");
-            x.AddParameter(GetParam(ett));
-            return TrataRetorno<JourneyLockHistory>(restClient.ExecuteAsPost<ReturnObject<JourneyLockHistory>>(x, "POST"));
+            var request = new RestRequest("api/journey/GetFilteredListJourneyLockHistory");
+            request.AddParameter(GetParam(ett));
+            return TrataRetorno<JourneyLockHistory>(restClient.ExecuteAsPost<ReturnObject<JourneyLockHistory>>(request, "POST"));
             }catch(Exception e)
             {
                 var ret = new ReturnObject<JourneyLockHistory>();
@@ -345,9 +345,9 @@ namespace ObdeTro.Core.Caller
         public ReturnObject<JourneyEntity> JourneyGetDefault(JourneyEntity ett)
         {
             try { 
-            var x = new RestRequest($"{"api/journey/GetDefaultJourney"}");
-            x.AddParameter(GetParam(ett));
-            return TrataRetorno<JourneyEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity>>(x, "POST"));
+            var request = new RestRequest("api/journey/GetDefaultJourney");
+            request.AddParameter(GetParam(ett));
+            return TrataRetorno<JourneyEntity>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity>>(request, "POST"));
             }catch(Exception e)
             {
                 var ret = new ReturnObject<JourneyEntity>();
@@ -359,9 +359,9 @@ namespace ObdeTro.Core.Caller
         public ReturnObject<JourneyEntity.JourneyExceptionRequest> JourneyExceptionRequestUpdateUser(JourneyEntity.JourneyExceptionRequest ett)
         {
             try { 
-                var x = new RestRequest($"{"api/journey/UpdateUserJourneyExceptionRequest"}", Method.PUT);
-            x.AddParameter(GetParam(ett));
-            return TrataRetorno<JourneyEntity.JourneyExceptionRequest>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity.JourneyExceptionRequest>>(x, "PUT"));
+                var request = new RestRequest("api/journey/UpdateUserJourneyExceptionRequest", Method.PUT);
+            request.AddParameter(GetParam(ett));
+            return TrataRetorno<JourneyEntity.JourneyExceptionRequest>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity.JourneyExceptionRequest>>(request, "PUT"));
             }catch(Exception e)
             {
                 var ret = new ReturnObject<JourneyEntity.JourneyExceptionRequest>();
@@ -373,9 +373,9 @@ namespace ObdeTro.Core.Caller
         public ReturnObject<JourneyEntity.JourneyExceptionRequest> JourneyExceptionRequestUpdateApprover(JourneyEntity.JourneyExceptionRequest ett)
         {
             try { 
-                var x = new RestRequest($"{"api/journey/UpdateApproverJourneyExceptionRequest"}", Method.PUT);
-            x.AddParameter(GetParam(ett));
-            return TrataRetorno<JourneyEntity.JourneyExceptionRequest>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity.JourneyExceptionRequest>>(x, "PUT"));
+                var request = new RestRequest("api/journey/UpdateApproverJourneyExceptionRequest", Method.PUT);
+            request.AddParameter(GetParam(ett));
+            return TrataRetorno<JourneyEntity.JourneyExceptionRequest>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity.JourneyExceptionRequest>>(request, "PUT"));
             }catch(Exception e)
             {
                 var ret = new ReturnObject<JourneyEntity.JourneyExceptionRequest>();
@@ -387,9 +387,9 @@ namespace ObdeTro.Core.Caller
         public ReturnObject<JourneyEntity.JourneyExceptionRequest> JourneyExceptionRequestGetFilteredList(JourneyEntity.JourneyExceptionRequest ett)
         {
             try { 
-            var x = new RestRequest($"{"api/journey/GetFilteredListJourneyExceptionRequest"}");
-            x.AddParameter(GetParam(ett));
-            return TrataRetorno<JourneyEntity.JourneyExceptionRequest>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity.JourneyExceptionRequest>>(x, "POST"));
+            var request = new RestRequest("api/journey/GetFilteredListJourneyExceptionRequest");
+            request.AddParameter(GetParam(ett));
+            return TrataRetorno<JourneyEntity.JourneyExceptionRequest>(restClient.ExecuteAsPost<ReturnObject<JourneyEntity.JourneyExceptionRequest>>(request, "POST"));
             }catch(Exception e)
             {
                 var ret = new ReturnObject<JourneyEntity.JourneyExceptionRequest>();
@@ -410,10 +410,10 @@ namespace ObdeTro.Core.Caller
         {
             try
             {
-                var x = new RestRequest($"{"api/report/ProcessMapsPreProcessedEmployeeGet"}");
+                var request = new RestRequest("api/report/ProcessMapsPreProcessedEmployeeGet");
 
-                x.AddParameter(GetParam(ett));
-                return TrataRetorno<ProcessMapEntity>(restClient.ExecuteAsPost<ReturnObject<ProcessMapEntity>>(x, "POST"));
+                request.AddParameter(GetParam(ett));
+                return TrataRetorno<ProcessMapEntity>(restClient.ExecuteAsPost<ReturnObject<ProcessMapEntity>>(request, "POST"));
             }
             catch (Exception e)
             {
