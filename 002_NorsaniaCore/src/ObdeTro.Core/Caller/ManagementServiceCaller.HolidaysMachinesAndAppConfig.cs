@@ -19,9 +19,7 @@ namespace ObdeTro.Core.Caller
             {
                 var request = new RestRequest("api/processmapsreference/update", Method.PUT);
                 request.AddParameter(GetParam(ett));
-                var response = restClient.ExecuteAsPost<ReturnObject<ProcessMapsReferenceEntity>>(request, "PUT");
-                
-                return TrataRetorno<ProcessMapsReferenceEntity>(response);
+                return TrataRetorno<ProcessMapsReferenceEntity>(restClient.ExecuteAsPost<ReturnObject<ProcessMapsReferenceEntity>>(request, "PUT"));
             }
             catch (Exception e)
             {
@@ -36,9 +34,7 @@ namespace ObdeTro.Core.Caller
             {
                 var request = new RestRequest("api/processmapsreference/GetFilteredList");
                 request.AddParameter(GetParam(ett));
-                var response = restClient.ExecuteAsPost<ReturnObject<ProcessMapsReferenceEntity>>(request, "POST");
-                
-                return TrataRetorno<ProcessMapsReferenceEntity>(response);
+                return TrataRetorno<ProcessMapsReferenceEntity>(restClient.ExecuteAsPost<ReturnObject<ProcessMapsReferenceEntity>>(request, "POST"));
             }
             catch (Exception e)
             {
@@ -53,9 +49,7 @@ namespace ObdeTro.Core.Caller
             {
                 var request = new RestRequest("api/processmapsreference/GetByID");
                 request.AddParameter(GetParam(ett));
-                var response = restClient.ExecuteAsPost<ReturnObject<ProcessMapsReferenceEntity>>(request, "POST");
-                
-                return TrataRetorno<ProcessMapsReferenceEntity>(response);
+                return TrataRetorno<ProcessMapsReferenceEntity>(restClient.ExecuteAsPost<ReturnObject<ProcessMapsReferenceEntity>>(request, "POST"));
             }
             catch (Exception e)
             {
@@ -70,9 +64,7 @@ namespace ObdeTro.Core.Caller
             {
                 var request = new RestRequest("api/processmapsreference/GetList");
                 request.AddParameter(GetParam(ett));
-                var response = restClient.ExecuteAsPost<ReturnObject<ProcessMapsReferenceEntity>>(request, "POST");
-                
-                return TrataRetorno<ProcessMapsReferenceEntity>(response);
+                return TrataRetorno<ProcessMapsReferenceEntity>(restClient.ExecuteAsPost<ReturnObject<ProcessMapsReferenceEntity>>(request, "POST"));
             }
             catch (Exception e)
             {
@@ -90,9 +82,7 @@ namespace ObdeTro.Core.Caller
             {
                 var request = new RestRequest("api/holiday/insert", Method.POST);
                 request.AddParameter(GetParam(ett));
-                var response = restClient.ExecuteAsPost<ReturnObject<HolidayEntity>>(request, "POST");
-                
-                return TrataRetorno<HolidayEntity>(response);
+                return TrataRetorno<HolidayEntity>(restClient.ExecuteAsPost<ReturnObject<HolidayEntity>>(request, "POST"));
             }
             catch (Exception e)
             {
@@ -107,9 +97,7 @@ namespace ObdeTro.Core.Caller
             {
                 var request = new RestRequest("api/holiday/update", Method.PUT);
                 request.AddParameter(GetParam(ett));
-                var response = restClient.ExecuteAsPost<ReturnObject<HolidayEntity>>(request, "PUT");
-                
-                return TrataRetorno<HolidayEntity>(response);
+                return TrataRetorno<HolidayEntity>(restClient.ExecuteAsPost<ReturnObject<HolidayEntity>>(request, "PUT"));
             }
             catch (Exception e)
             {
@@ -124,9 +112,7 @@ namespace ObdeTro.Core.Caller
             {
                 var request = new RestRequest("api/holiday/GetFilteredList");
                 request.AddParameter(GetParam(ett));
-                var response = restClient.ExecuteAsPost<ReturnObject<HolidayEntity>>(request, "POST");
-                
-                return TrataRetorno<HolidayEntity>(response);
+                return TrataRetorno<HolidayEntity>(restClient.ExecuteAsPost<ReturnObject<HolidayEntity>>(request, "POST"));
             }
             catch (Exception e)
             {
@@ -141,9 +127,7 @@ namespace ObdeTro.Core.Caller
             {
                 var request = new RestRequest("api/holiday/GetByID");
                 request.AddParameter(GetParam(ett));
-                var response = restClient.ExecuteAsPost<ReturnObject<HolidayEntity>>(request, "POST");
-
-                return TrataRetorno<HolidayEntity>(response);
+                return TrataRetorno<HolidayEntity>(restClient.ExecuteAsPost<ReturnObject<HolidayEntity>>(request, "POST"));
             }
             catch (Exception e)
             {
@@ -161,9 +145,7 @@ namespace ObdeTro.Core.Caller
             {
                 var request = new RestRequest("api/project/ReportProject");
                 request.AddParameter(GetParam(ett));
-                var response = restClient.ExecuteAsPost<ReturnObject<ReportProjectEntity>>(request, "POST");
-
-                return TrataRetorno<ReportProjectEntity>(response);
+                return TrataRetorno<ReportProjectEntity>(restClient.ExecuteAsPost<ReturnObject<ReportProjectEntity>>(request, "POST"));
             }
             catch (Exception e)
             {
@@ -178,9 +160,7 @@ namespace ObdeTro.Core.Caller
             {
                 var request = new RestRequest("api/project/ReportProjectActivity");
                 request.AddParameter(GetParam(ett));
-                var response = restClient.ExecuteAsPost<ReturnObject<ReportProjectEntity>>(request, "POST");
-
-                return TrataRetorno<ReportProjectEntity>(response);
+                return TrataRetorno<ReportProjectEntity>(restClient.ExecuteAsPost<ReturnObject<ReportProjectEntity>>(request, "POST"));
             }
             catch (Exception e)
             {
@@ -195,9 +175,7 @@ namespace ObdeTro.Core.Caller
             {
                 var request = new RestRequest("api/project/ReportProjectActivityEmployee");
                 request.AddParameter(GetParam(ett));
-                var response = restClient.ExecuteAsPost<ReturnObject<ReportProjectEntity>>(request, "POST");
-
-                return TrataRetorno<ReportProjectEntity>(response);
+                return TrataRetorno<ReportProjectEntity>(restClient.ExecuteAsPost<ReturnObject<ReportProjectEntity>>(request, "POST"));
             }
             catch (Exception e)
             {
@@ -215,9 +193,7 @@ namespace ObdeTro.Core.Caller
             {
                 var request = new RestRequest("api/machine/GetVersionInfo", Method.POST);
                 request.AddParameter(GetParam(ett));
-                var response = restClient.ExecuteAsPost<ReturnObject<MachineEntity>>(request, "POST");
-
-                return TrataRetorno<MachineEntity>(response);
+                return TrataRetorno<MachineEntity>(restClient.ExecuteAsPost<ReturnObject<MachineEntity>>(request, "POST"));
             }
             catch (Exception e)
             {
@@ -232,9 +208,7 @@ namespace ObdeTro.Core.Caller
             {
                 var request = new RestRequest("api/machine/GetVersionInfoDesc", Method.POST);
                 request.AddParameter(GetParam(ett));
-                var response = restClient.ExecuteAsPost<ReturnObject<MachineEntity>>(request, "POST");
-
-                return TrataRetorno<MachineEntity>(response);
+                return TrataRetorno<MachineEntity>(restClient.ExecuteAsPost<ReturnObject<MachineEntity>>(request, "POST"));
             }
             catch (Exception e)
             {
@@ -249,9 +223,7 @@ namespace ObdeTro.Core.Caller
             {
                 var request = new RestRequest("api/machine/GetVersionChange", Method.POST);
                 request.AddParameter(GetParam(ett));
-                var response = restClient.ExecuteAsPost<ReturnObject<MachineEntity>>(request, "POST");
-
-                return TrataRetorno<MachineEntity>(response);
+                return TrataRetorno<MachineEntity>(restClient.ExecuteAsPost<ReturnObject<MachineEntity>>(request, "POST"));
             }
             catch (Exception e)
             {
@@ -266,9 +238,7 @@ namespace ObdeTro.Core.Caller
             {
                 var request = new RestRequest("api/machine/GetLastMachine", Method.POST);
                 request.AddParameter(GetParam(ett));
-                var response = restClient.ExecuteAsPost<ReturnObject<MachineEntity>>(request, "POST");
-
-                return TrataRetorno<MachineEntity>(response);
+                return TrataRetorno<MachineEntity>(restClient.ExecuteAsPost<ReturnObject<MachineEntity>>(request, "POST"));
             }
             catch (Exception e)
             {
@@ -284,9 +254,7 @@ namespace ObdeTro.Core.Caller
         {
             var request = new RestRequest("api/activityentryanalyzer/GetFilteredList", Method.POST);
             request.AddParameter(GetParam(ett));
-            var response = restClient.ExecuteAsPost<ReturnObject<ActivityEntryAnalyzerEntity>>(request, "POST");
-            
-            return TrataRetorno<ActivityEntryAnalyzerEntity>(response);
+            return TrataRetorno<ActivityEntryAnalyzerEntity>(restClient.ExecuteAsPost<ReturnObject<ActivityEntryAnalyzerEntity>>(request, "POST"));
         }
         #endregion
 
@@ -295,9 +263,7 @@ namespace ObdeTro.Core.Caller
         {
             var request = new RestRequest("api/activityentrytrace/GetFilteredList", Method.POST);
             request.AddParameter(GetParam(ett));
-            var response = restClient.ExecuteAsPost<ReturnObject<ActivityEntryTraceEntity>>(request, "POST");
-
-            return TrataRetorno<ActivityEntryTraceEntity>(response);
+            return TrataRetorno<ActivityEntryTraceEntity>(restClient.ExecuteAsPost<ReturnObject<ActivityEntryTraceEntity>>(request, "POST"));
         }
         #endregion
 
@@ -306,25 +272,19 @@ namespace ObdeTro.Core.Caller
         {
             var request = new RestRequest("api/clientusergroupdelegate/GetFilteredList", Method.POST);
             request.AddParameter(GetParam(ett));
-            var response = restClient.ExecuteAsPost<ReturnObject<ClientUserGroupDelegateEntity>>(request, "POST");
-
-            return TrataRetorno<ClientUserGroupDelegateEntity>(response);
+            return TrataRetorno<ClientUserGroupDelegateEntity>(restClient.ExecuteAsPost<ReturnObject<ClientUserGroupDelegateEntity>>(request, "POST"));
         }
         public ReturnObject<ClientUserGroupDelegateEntity> ClientUserGroupDelegateGetById(ClientUserGroupDelegateEntity ett)
         {
             var request = new RestRequest("api/clientusergroupdelegate/GetById", Method.POST);
             request.AddParameter(GetParam(ett));
-            var response = restClient.ExecuteAsPost<ReturnObject<ClientUserGroupDelegateEntity>>(request, "POST");
-
-            return TrataRetorno<ClientUserGroupDelegateEntity>(response);
+            return TrataRetorno<ClientUserGroupDelegateEntity>(restClient.ExecuteAsPost<ReturnObject<ClientUserGroupDelegateEntity>>(request, "POST"));
         }
         public ReturnObject<ClientUserGroupDelegateEntity> ClientUserGroupDelegateUpdate(ClientUserGroupDelegateEntity ett)
         {
             var request = new RestRequest("api/clientusergroupdelegate/Update", Method.PUT);
             request.AddParameter(GetParam(ett));
-            var response = restClient.ExecuteAsPost<ReturnObject<ClientUserGroupDelegateEntity>>(request, "PUT");
-
-            return TrataRetorno<ClientUserGroupDelegateEntity>(response);
+            return TrataRetorno<ClientUserGroupDelegateEntity>(restClient.ExecuteAsPost<ReturnObject<ClientUserGroupDelegateEntity>>(request, "PUT"));
         }
         #endregion
 
@@ -335,9 +295,7 @@ namespace ObdeTro.Core.Caller
             {
                 var request = new RestRequest("api/FunctionalityGroup/insert");
                 request.AddParameter(GetParam(ett));
-                var response = restClient.ExecuteAsPost<ReturnObject<FunctionalityGroupEntity>>(request, "POST");
-
-                return TrataRetorno<FunctionalityGroupEntity>(response);
+                return TrataRetorno<FunctionalityGroupEntity>(restClient.ExecuteAsPost<ReturnObject<FunctionalityGroupEntity>>(request, "POST"));
             }
             catch (Exception e)
             {
@@ -352,9 +310,7 @@ namespace ObdeTro.Core.Caller
             {
                 var request = new RestRequest("api/FunctionalityGroup/update");
                 request.AddParameter(GetParam(ett));
-                var response = restClient.ExecuteAsPost<ReturnObject<FunctionalityGroupEntity>>(request, "PUT");
-
-                return TrataRetorno<FunctionalityGroupEntity>(response);
+                return TrataRetorno<FunctionalityGroupEntity>(restClient.ExecuteAsPost<ReturnObject<FunctionalityGroupEntity>>(request, "PUT"));
             }
             catch (Exception e)
             {
@@ -369,9 +325,7 @@ namespace ObdeTro.Core.Caller
             {
                 var request = new RestRequest("api/FunctionalityGroup/GetByID");
                 request.AddParameter(GetParam(ett));
-                var response = restClient.ExecuteAsPost<ReturnObject<FunctionalityGroupEntity>>(request, "POST");
-
-                return TrataRetorno<FunctionalityGroupEntity>(response);
+                return TrataRetorno<FunctionalityGroupEntity>(restClient.ExecuteAsPost<ReturnObject<FunctionalityGroupEntity>>(request, "POST"));
             }
             catch (Exception e)
             {
@@ -386,9 +340,7 @@ namespace ObdeTro.Core.Caller
             {
                 var request = new RestRequest("api/FunctionalityGroup/getfilteredlist");
                 request.AddParameter(GetParam(ett));
-                var response = restClient.ExecuteAsPost<ReturnObject<FunctionalityGroupEntity>>(request, "POST");
-
-                return TrataRetorno<FunctionalityGroupEntity>(response);
+                return TrataRetorno<FunctionalityGroupEntity>(restClient.ExecuteAsPost<ReturnObject<FunctionalityGroupEntity>>(request, "POST"));
             }
             catch (Exception e)
             {
@@ -403,9 +355,7 @@ namespace ObdeTro.Core.Caller
             {
                 var request = new RestRequest("api/FunctionalityGroup/getlist");
                 request.AddParameter(GetParam(ett));
-                var response = restClient.ExecuteAsPost<ReturnObject<FunctionalityGroupEntity>>(request, "POST");
-
-                return TrataRetorno<FunctionalityGroupEntity>(response);
+                return TrataRetorno<FunctionalityGroupEntity>(restClient.ExecuteAsPost<ReturnObject<FunctionalityGroupEntity>>(request, "POST"));
             }
             catch (Exception e)
             {
@@ -421,81 +371,63 @@ namespace ObdeTro.Core.Caller
         {
             var request = new RestRequest("api/clientappconfig/Delete", Method.DELETE);
             request.AddParameter(GetParam(ett));
-            var response = restClient.ExecuteAsPost<ReturnObject<ClientAppConfigEntity>>(request, "DELETE");
-
-            return TrataRetorno<ClientAppConfigEntity>(response);
+            return TrataRetorno<ClientAppConfigEntity>(restClient.ExecuteAsPost<ReturnObject<ClientAppConfigEntity>>(request, "DELETE"));
         }
 
         public ReturnObject<ClientAppConfigEntity> ClientAppConfigInsert(ClientAppConfigEntity ett)
         {
             var request = new RestRequest("api/clientappconfig/Insert", Method.POST);
             request.AddParameter(GetParam(ett));
-            var response = restClient.ExecuteAsPost<ReturnObject<ClientAppConfigEntity>>(request, "POST");
-
-            return TrataRetorno<ClientAppConfigEntity>(response);
+            return TrataRetorno<ClientAppConfigEntity>(restClient.ExecuteAsPost<ReturnObject<ClientAppConfigEntity>>(request, "POST"));
         }
 
         public ReturnObject<ClientAppConfigEntity> ClientAppConfigUpdate(ClientAppConfigEntity ett)
         {
             var request = new RestRequest("api/clientappconfig/Update", Method.POST);
             request.AddParameter(GetParam(ett));
-            var response = restClient.ExecuteAsPost<ReturnObject<ClientAppConfigEntity>>(request, "POST");
-
-            return TrataRetorno<ClientAppConfigEntity>(response);
+            return TrataRetorno<ClientAppConfigEntity>(restClient.ExecuteAsPost<ReturnObject<ClientAppConfigEntity>>(request, "POST"));
         }
 
         public ReturnObject<ClientAppConfigEntity> ClientAppConfigGetById(ClientAppConfigEntity ett)
         {
             var request = new RestRequest("api/clientappconfig/GetById", Method.POST);
             request.AddParameter(GetParam(ett));
-            var response = restClient.ExecuteAsPost<ReturnObject<ClientAppConfigEntity>>(request, "POST");
-
-            return TrataRetorno<ClientAppConfigEntity>(response);
+            return TrataRetorno<ClientAppConfigEntity>(restClient.ExecuteAsPost<ReturnObject<ClientAppConfigEntity>>(request, "POST"));
         }
 
         public ReturnObject<ClientAppConfigEntity> ClientAppConfigGetFilteredList(ClientAppConfigEntity ett)
         {
             var request = new RestRequest("api/clientappconfig/GetFilteredList", Method.POST);
             request.AddParameter(GetParam(ett));
-            var response = restClient.ExecuteAsPost<ReturnObject<ClientAppConfigEntity>>(request, "POST");
-            
-            return TrataRetorno<ClientAppConfigEntity>(response);
+            return TrataRetorno<ClientAppConfigEntity>(restClient.ExecuteAsPost<ReturnObject<ClientAppConfigEntity>>(request, "POST"));
         }
 
         public ReturnObject<ClientAppConfigEntity> ClientAppConfigGetPending(ClientAppConfigEntity ett)
         {
             var request = new RestRequest("api/clientappconfig/GetPending", Method.POST);
             request.AddParameter(GetParam(ett));
-            var response = restClient.ExecuteAsPost<ReturnObject<ClientAppConfigEntity>>(request, "POST");
-
-            return TrataRetorno<ClientAppConfigEntity>(response);
+            return TrataRetorno<ClientAppConfigEntity>(restClient.ExecuteAsPost<ReturnObject<ClientAppConfigEntity>>(request, "POST"));
         }
 
         public ReturnObject<ClientAppConfigEntity> ClientAppConfigMassiveCreate(List<ClientAppConfigEntity> list)
         {
             var request = new RestRequest("api/clientappconfig/MassiveCreate", Method.POST);
             request.AddParameter(GetParam(list));
-            var response = restClient.ExecuteAsPost<ReturnObject<ClientAppConfigEntity>>(request, "POST");
-
-            return TrataRetorno<ClientAppConfigEntity>(response);
+            return TrataRetorno<ClientAppConfigEntity>(restClient.ExecuteAsPost<ReturnObject<ClientAppConfigEntity>>(request, "POST"));
         }
 
         public ReturnObject<ClientAppConfigEntity> ClientAppConfigGetFilteredListTest(ClientAppConfigEntity ett)
         {
             var request = new RestRequest("api/clientappconfig/GetFilteredListTest", Method.POST);
             request.AddParameter(GetParam(ett));
-            var response = restClient.ExecuteAsPost<ReturnObject<ClientAppConfigEntity>>(request, "POST");
-
-            return TrataRetorno<ClientAppConfigEntity>(response);
+            return TrataRetorno<ClientAppConfigEntity>(restClient.ExecuteAsPost<ReturnObject<ClientAppConfigEntity>>(request, "POST"));
         }
 
         public ReturnObject<ReportAppDetailedEntity> ClientAppConfigGetReportAppDetailedExtended(ReportFilterEntity ett)
         {
             var request = new RestRequest("api/clientappconfig/GetReportAppDetailedExtended", Method.POST);
             request.AddParameter(GetParam(ett));
-            var response = restClient.ExecuteAsPost<ReturnObject<ReportAppDetailedEntity>>(request, "POST");
-
-            return TrataRetorno<ReportAppDetailedEntity>(response);
+            return TrataRetorno<ReportAppDetailedEntity>(restClient.ExecuteAsPost<ReturnObject<ReportAppDetailedEntity>>(request, "POST"));
         }
         #endregion
     }
