@@ -18,11 +18,11 @@ namespace ObdeTro.Core.Caller
                 return x.ClientActivityEmployeeGetByClient(ettClientActivityEmployeeEntity);
             });
         }
-        public ReturnObject<ActivityEntryEntity> ActivityEntryGetFilteredList(ActivityEntryEntity ettClientActivityEmployeeEntity)
+        public ReturnObject<ActivityEntryEntity> ActivityEntryGetFilteredList(ActivityEntryEntity ettActivityEntry)
         {
             return ExecuteAndReturn<IManagementService, ReturnObject<ActivityEntryEntity>>(x =>
             {
-                return x.ActivityEntryGetFilteredList(ettClientActivityEmployeeEntity);
+                return x.ActivityEntryGetFilteredList(ettActivityEntry);
             });
         }
 
@@ -163,7 +163,7 @@ namespace ObdeTro.Core.Caller
             return ExecuteAndReturn<IManagementService, ReturnObject<ReportSummaryCSVEntity>>(x =>
             {
                 return x.GetReportSummaryCSVList(ettReportFilter);
-            }, 30, 2147483647L);
+            }, 30, int.MaxValue);
         }
 
 
@@ -239,7 +239,7 @@ namespace ObdeTro.Core.Caller
         }
         public ReturnObject<ReportSummaryEntity> ReportSummaryGet(ReportFilterEntity ettReportFilter)
         {
-            return ExecuteAndReturn<IManagementService, ReturnObject<ReportSummaryEntity>>(x => { return x.ReportSummaryGet(ettReportFilter); }, 10, 2147483647L);
+            return ExecuteAndReturn<IManagementService, ReturnObject<ReportSummaryEntity>>(x => { return x.ReportSummaryGet(ettReportFilter); }, 10, int.MaxValue);
         }
         public ReturnObject<ReportActiveChartEntity> ReportQtdEmployeeAndAverageHourList(ReportFilterEntity ettReportFilter)
         {

@@ -211,29 +211,29 @@ namespace ObdeTro.Core.Caller
             return TrataRetorno<ClientSiteConfigEntity>(restClient.ExecuteAsPost<ReturnObject<ClientSiteConfigEntity>>(request, "DELETE"));
         }
 
-        public ReturnObject<ClientSiteConfigEntity> ClientSiteConfigInsert(ClientSiteConfigEntity ettFunctionality)
+        public ReturnObject<ClientSiteConfigEntity> ClientSiteConfigInsert(ClientSiteConfigEntity ettClientSiteConfig)
         {
-            return ExecuteAndReturn<IManagementService, ReturnObject<ClientSiteConfigEntity>>(x => x.ClientSiteConfigInsert(ettFunctionality));
+            return ExecuteAndReturn<IManagementService, ReturnObject<ClientSiteConfigEntity>>(x => x.ClientSiteConfigInsert(ettClientSiteConfig));
         }
 
-        public ReturnObject<ClientSiteConfigEntity> ClientSiteConfigUpdate(ClientSiteConfigEntity ettFunctionality)
+        public ReturnObject<ClientSiteConfigEntity> ClientSiteConfigUpdate(ClientSiteConfigEntity ettClientSiteConfig)
         {
-            return ExecuteAndReturn<IManagementService, ReturnObject<ClientSiteConfigEntity>>(x => x.ClientSiteConfigUpdate(ettFunctionality));
+            return ExecuteAndReturn<IManagementService, ReturnObject<ClientSiteConfigEntity>>(x => x.ClientSiteConfigUpdate(ettClientSiteConfig));
         }
 
-        public ReturnObject<ClientSiteConfigEntity> ClientSiteConfigGetById(ClientSiteConfigEntity ettFunctionality)
+        public ReturnObject<ClientSiteConfigEntity> ClientSiteConfigGetById(ClientSiteConfigEntity ettClientSiteConfig)
         {
-            return ExecuteAndReturn<IManagementService, ReturnObject<ClientSiteConfigEntity>>(x => x.ClientSiteConfigGetById(ettFunctionality));
+            return ExecuteAndReturn<IManagementService, ReturnObject<ClientSiteConfigEntity>>(x => x.ClientSiteConfigGetById(ettClientSiteConfig));
         }
 
-        public ReturnObject<ClientSiteConfigEntity> ClientSiteConfigGetFilteredList(ClientSiteConfigEntity ettFunctionality)
+        public ReturnObject<ClientSiteConfigEntity> ClientSiteConfigGetFilteredList(ClientSiteConfigEntity ettClientSiteConfig)
         {
-            return ExecuteAndReturn<IManagementService, ReturnObject<ClientSiteConfigEntity>>(x => x.ClientSiteConfigGetFilteredList(ettFunctionality));
+            return ExecuteAndReturn<IManagementService, ReturnObject<ClientSiteConfigEntity>>(x => x.ClientSiteConfigGetFilteredList(ettClientSiteConfig));
         }
 
-        public ReturnObject<ClientSiteConfigEntity> ClientSiteConfigGetPending(ClientSiteConfigEntity ettFunctionality)
+        public ReturnObject<ClientSiteConfigEntity> ClientSiteConfigGetPending(ClientSiteConfigEntity ettClientSiteConfig)
         {
-            return ExecuteAndReturn<IManagementService, ReturnObject<ClientSiteConfigEntity>>(x => x.ClientSiteConfigGetPending(ettFunctionality));
+            return ExecuteAndReturn<IManagementService, ReturnObject<ClientSiteConfigEntity>>(x => x.ClientSiteConfigGetPending(ettClientSiteConfig));
         }
 
         public ReturnObject<ClientSiteConfigEntity> ClientSiteConfigMassiveCreate(List<ClientSiteConfigEntity> list)

@@ -216,20 +216,20 @@ namespace ObdeTro.Core.Caller
 
         public ReturnObject<ActivityEntryPrintEntity> ActivityEntryPrintGetById(ActivityEntryPrintEntity ettActivityEntryPrint)
         {
-            ReturnObject<ActivityEntryPrintEntity> ReturnObject = ExecuteAndReturn<IManagementService, ReturnObject<ActivityEntryPrintEntity>>(x => x.ActivityEntryPrintGetById(ettActivityEntryPrint));
+            ReturnObject<ActivityEntryPrintEntity> ret = ExecuteAndReturn<IManagementService, ReturnObject<ActivityEntryPrintEntity>>(x => x.ActivityEntryPrintGetById(ettActivityEntryPrint));
 
-            if (ReturnObject.Sucess && ReturnObject.List.Count > 0 && ReturnObject.List[0] != null && ReturnObject.List[0].IsCrypt)
+            if (ret.Sucess && ret.List.Count > 0 && ret.List[0] != null && ret.List[0].IsCrypt)
             {
                 Cryptography cryptography = new Cryptography();
-                ReturnObject.List[0].SetImage(cryptography.ContentDecrypt(ReturnObject.List[0].GetImage()));
+                ret.List[0].SetImage(cryptography.ContentDecrypt(ret.List[0].GetImage()));
             }
 
-            return ReturnObject;
+            return ret;
         }
 
-        public ReturnObject<ActivityEntryRobotizationEntity> ActivityEntryRobotizationGetFilteredList(ActivityEntryRobotizationEntity ettActivityEntryEntryRobotization)
+        public ReturnObject<ActivityEntryRobotizationEntity> ActivityEntryRobotizationGetFilteredList(ActivityEntryRobotizationEntity ettActivityEntryRobotization)
         {
-            return ExecuteAndReturn<IManagementService, ReturnObject<ActivityEntryRobotizationEntity>>(x => x.ActivityEntryRobotizationGetFilteredList(ettActivityEntryEntryRobotization));
+            return ExecuteAndReturn<IManagementService, ReturnObject<ActivityEntryRobotizationEntity>>(x => x.ActivityEntryRobotizationGetFilteredList(ettActivityEntryRobotization));
         }
 
         #endregion
