@@ -69,23 +69,23 @@ namespace ObdeTro.Core.Entity
             {
                 switch (Action)
                 {
-                    case 1:
+                    case (int)ActionType.Login:
                         return "Login";
-                    case 2:
+                    case (int)ActionType.Access:
                         return "Access";
-                    case 3:
+                    case (int)ActionType.Search:
                         return "Search";
-                    case 4:
+                    case (int)ActionType.Insert:
                         return "Insert";
-                    case 5:
+                    case (int)ActionType.Update:
                         return "Update";
-                    case 6:
+                    case (int)ActionType.Report:
                         return "Report";
-                    case 7:
+                    case (int)ActionType.Delete:
                         return "Delete";
-                    case 8:
+                    case (int)ActionType.MailAccess:
                         return "MailAccess";
-                    case 9:
+                    case (int)ActionType.LinkClick:
                         return "LinkClick";
                     default:
                         return "Desconhecido";
@@ -117,9 +117,9 @@ namespace ObdeTro.Core.Entity
 
             GetContextData();
 
-            if (Action == 4) oldValue = null;
+            if (Action == (int)ActionType.Insert) oldValue = null;
 
-            if (Action != 5 && Action != 4) newValue = null;
+            if (Action != (int)ActionType.Update && Action != (int)ActionType.Insert) newValue = null;
 
             var ignoreList = new string[] {"EncryptName", "EncryptNameCore", "EncryptEmail", "EncryptEmailCore", "EncryptLogin", "EncryptLoginCore"};
 
@@ -165,9 +165,9 @@ namespace ObdeTro.Core.Entity
 
             GetContextData();
 
-            if (Action == 4) oldValue = null;
+            if (Action == (int)ActionType.Insert) oldValue = null;
 
-            if (Action != 5 && Action != 4) newValue = null;
+            if (Action != (int)ActionType.Update && Action != (int)ActionType.Insert) newValue = null;
 
             string[] ignoreList = new string[] { "EncryptName", "EncryptNameCore", "EncryptEmail", "EncryptEmailCore", "EncryptLogin", "EncryptLoginCore" };
 
@@ -348,7 +348,7 @@ namespace ObdeTro.Core.Entity
 
                                     Type elementType = (originalValue ?? newValue)?.GetType() ?? typeof(object);
                                     string diffMsg = string.Empty;
-                                    string indent = string.Format("{0}[{1}]", elementType.FullName, index);
+                                    string header = string.Format("{0}[{1}]", elementType.FullName, index);
 
                                     if (CanDirectlyCompare(elementType))
                                     {
@@ -366,7 +366,7 @@ namespace ObdeTro.Core.Entity
                                     //montando a string de auditoria
                                     if (!string.IsNullOrEmpty(diffMsg))
                                     {
-                                        Return_Msg += indent + Environment.NewLine + diffMsg;
+                                        Return_Msg += header + Environment.NewLine + diffMsg;
                                     }
                                 }
                             }
