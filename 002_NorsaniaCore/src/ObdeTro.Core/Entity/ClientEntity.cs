@@ -204,7 +204,7 @@ namespace ObdeTro.Core.Entity
                         Lunch = -1 * Lunch;
                     }
                     TimeSpan Work = EndTime.Add(new TimeSpan(0, Lunch, 0)) - StartTime;
-                    return Convert.ToDouble(Work.TotalHours);
+                    return Work.TotalHours;
                 }
             }
             

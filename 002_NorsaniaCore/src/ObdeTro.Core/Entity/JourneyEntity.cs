@@ -882,11 +882,11 @@ namespace ObdeTro.Core.Entity
                         lunch = -1 * lunch;
 
                     //caso o término seja antes do início, ajusta o período somando + 1 dia
-                    int startHour = 0;
+                    int overnightHours = 0;
                     if (this.EndTime < this.StartTime)
-                        startHour = 24;
+                        overnightHours = 24;
 
-                    var time = this.EndTime.Add(new TimeSpan(0, lunch, 0)).Add(TimeSpan.FromHours(startHour)) - this.StartTime;
+                    var time = this.EndTime.Add(new TimeSpan(0, lunch, 0)).Add(TimeSpan.FromHours(overnightHours)) - this.StartTime;
 
                     return Convert.ToDecimal(time.TotalHours);
                 }
@@ -1010,7 +1010,7 @@ namespace ObdeTro.Core.Entity
 
             public string AmountLunchFormated
             {
-                get { return TimeSpan.FromMinutes((double)this.AmountLunch).ToString("hh\\:mm"); }
+                get { return TimeSpan.FromMinutes(this.AmountLunch).ToString("hh\\:mm"); }
             }
 
 

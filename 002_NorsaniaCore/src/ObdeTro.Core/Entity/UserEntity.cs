@@ -190,9 +190,9 @@ namespace ObdeTro.Core.Entity
                         groupSet.Add(clientUserGroup.ClientGroupName);
                     }
 
-                    foreach (string clientUserGroup in groupSet)
+                    foreach (string groupName in groupSet)
                     {
-                        clientGroupName = clientGroupName + clientUserGroup + ", ";
+                        clientGroupName = clientGroupName + groupName + ", ";
                     }
 
                     if (!string.IsNullOrEmpty(clientGroupName))
