@@ -81,12 +81,12 @@ namespace ObdeTro.Core.Entity
         private string GenerateScript(bool showScriptEnd)
         {
             StringBuilder sb = new StringBuilder();
-            string strFormat2 = "update {0} #TabelaTempAnalyzer set Processo = '{2}' where Processo = '{1}'";
-            string strFormat1 = "update #TabelaTempAnalyzer set Processo = '{2}' where Process like '{0}' and modulo like '{1}'";
-            string strFormat3 = "update #TabelaTempAnalyzer set Origem = '{2}' where Process LIKE '%{0}%' and Empresa like '%{1}%'";
-            string strFormat4 = "update #TabelaTempAnalyzer set Origem = '{1}' where Empresa LIKE '%{0}%' AND (Origem IS NULL OR LEN(Origem) = 0)";
-            string strFormat5 = "update ReportSharing set CompanyOrigin = '{2}' where (CompanyOrigin IS NULL OR LEN(CompanyOrigin) = 0) AND ProcessIndicator LIKE '%{0}%' and CompanyClient like '%{1}%'";
-            string strFormat6 = "update ReportSharing set CompanyOrigin = '{1}' where (CompanyOrigin IS NULL OR LEN(CompanyOrigin) = 0) AND CompanyClient like '%{0}%'";
+            string balanceFormat = "update {0} #TabelaTempAnalyzer set Processo = '{2}' where Processo = '{1}'";
+            string processFormat = "update #TabelaTempAnalyzer set Processo = '{2}' where Process like '{0}' and modulo like '{1}'";
+            string originByProcessFormat = "update #TabelaTempAnalyzer set Origem = '{2}' where Process LIKE '%{0}%' and Empresa like '%{1}%'";
+            string originByCompanyFormat = "update #TabelaTempAnalyzer set Origem = '{1}' where Empresa LIKE '%{0}%' AND (Origem IS NULL OR LEN(Origem) = 0)";
+            string sharingOriginByProcessFormat = "update ReportSharing set CompanyOrigin = '{2}' where (CompanyOrigin IS NULL OR LEN(CompanyOrigin) = 0) AND ProcessIndicator LIKE '%{0}%' and CompanyClient like '%{1}%'";
+            string sharingOriginByCompanyFormat = "update ReportSharing set CompanyOrigin = '{1}' where (CompanyOrigin IS NULL OR LEN(CompanyOrigin) = 0) AND CompanyClient like '%{0}%'";
 
             try
             {
@@ -108,7 +108,7 @@ namespace ObdeTro.Core.Entity
                     /// Repara nos artificios utilizados
                     if (rep.Type == ReportTranslate.eType.Process)
                     {
-                        string strFormat = (rep.Type == ReportTranslate.eType.Process) ? strFormat1 : strFormat3;
+                        string strFormat = (rep.Type == ReportTranslate.eType.Process) ? processFormat : originByProcessFormat;
                         if (rep.ClientGroupID != 0)
                         {
                             strFormat += " and ClientGroupID = " + rep.ClientGroupID.ToString();
@@ -126,14 +126,13 @@ namespace ObdeTro.Core.Entity
                 {
                     if (rep.Type == ReportTranslate.eType.Balance)
                     {
-                        string strFmt = strFormat2;
                         string strTop = string.Empty;
                         if (rep.Percentage != 0 && rep.Percentage != 100)
                         {
                             strTop = string.Format("TOP({0}) percent", rep.Percentage);
                         }
 
-                        sb.AppendLine(String.Format(strFmt, strTop, EscapeSql(rep.Process), EscapeSql(rep.Destiny)) + ";");
+                        sb.AppendLine(String.Format(balanceFormat, strTop, EscapeSql(rep.Process), EscapeSql(rep.Destiny)) + ";");
                     }
                 }
 
@@ -148,8 +147,8 @@ namespace ObdeTro.Core.Entity
                 }
 
                 // Empresa relatório(Tec) => Empresa desejado
-                sb.AppendLine(GuardianGetReportTranslate(strFormat3, strFormat4));
-                sb.AppendLine(GuardianGetReportTranslate(strFormat5, strFormat6));
+                sb.AppendLine(GuardianGetReportTranslate(originByProcessFormat, originByCompanyFormat));
+                sb.AppendLine(GuardianGetReportTranslate(sharingOriginByProcessFormat, sharingOriginByCompanyFormat));
 
                 // Scripts de fim
                 if (showScriptEnd == true)
@@ -173,7 +172,7 @@ namespace ObdeTro.Core.Entity
             return sb.ToString();
         }
 
-        private string GuardianGetReportTranslate(string strFormat1, string strFormat2)
+        private string GuardianGetReportTranslate(string byProcessFormat, string byCompanyFormat)
         {
             StringBuilder sb = new StringBuilder("/* Translates Origem */");
             sb.AppendLine(string.Empty);
@@ -183,14 +182,14 @@ namespace ObdeTro.Core.Entity
                 if (rep.Type == ReportTranslate.eType.Client)
                 {
                     // Detalhamento
-                    sb.AppendLine(String.Format(strFormat1, EscapeSql(rep.Process), EscapeSql(rep.Module), EscapeSql(rep.Destiny)) + ";");
+                    sb.AppendLine(String.Format(byProcessFormat, EscapeSql(rep.Process), EscapeSql(rep.Module), EscapeSql(rep.Destiny)) + ";");
                 }
             }
             foreach (ReportTranslate rep in this.Translates)
             {
                 if (rep.Type == ReportTranslate.eType.Client && !String.IsNullOrEmpty(rep.Module))
                 {
-                    sb.AppendLine(String.Format(strFormat2, EscapeSql(rep.Module), EscapeSql(rep.Destiny)) + ";");
+                    sb.AppendLine(String.Format(byCompanyFormat, EscapeSql(rep.Module), EscapeSql(rep.Destiny)) + ";");
                 }
             }
 
