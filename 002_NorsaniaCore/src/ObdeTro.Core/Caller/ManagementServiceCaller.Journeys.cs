@@ -11,7 +11,7 @@ namespace ObdeTro.Core.Caller
     {
         public ReturnObject<ReportSiteDetailedEntity> ReportSiteDetailedGet(ReportFilterEntity ettReportFilter)
         {
-            return ExecuteAndReturn<IManagementService, ReturnObject<ReportSiteDetailedEntity>>((x => x.ReportSiteDetailedGet(ettReportFilter)));
+            return ExecuteAndReturn<IManagementService, ReturnObject<ReportSiteDetailedEntity>>(x => x.ReportSiteDetailedGet(ettReportFilter));
         }
 
         # region Journey
@@ -403,7 +403,7 @@ namespace ObdeTro.Core.Caller
 
         public ReturnObject<ProcessMapEntity> ProcessMapsPreProcessedGet(ReportFilterEntity ettReportFilter)
         {
-            return ExecuteAndReturn<IManagementService, ReturnObject<ProcessMapEntity>>((x => x.ProcessMapsPreProcessedGet(ettReportFilter)), 30);
+            return ExecuteAndReturn<IManagementService, ReturnObject<ProcessMapEntity>>(x => x.ProcessMapsPreProcessedGet(ettReportFilter), 30);
         }
 
         public ReturnObject<ProcessMapEntity> ProcessMapsPreProcessedEmployeeGet(ReportFilterEntity ett)
